@@ -1,0 +1,8 @@
+namespace com.aldaza.local
+{
+    /// <summary>
+    /// Callback with no arguments and no result.
+    /// </summary>
+    public delegate void initLang();
+
+}
