@@ -53,6 +53,8 @@ namespace cdaxLib
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     public class cdxClass : Icdx, cdx, _IcdxEvents_Event
     {
+        public virtual extern event _IcdxEvents_ClickEventHandler Click;
+        public virtual extern event _IcdxEvents_MouseMoveEventHandler MouseMove;
         /// <summary>
         /// The DispIds are not in declaration order; for example, 56 comes early and 49 to 55 are
         /// spread through the class. Dispatch uses only the number, so methods can be reordered,
@@ -60,20 +62,20 @@ namespace cdaxLib
         /// </summary>
         [DispId(1)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_getlicence([MarshalAs(UnmanagedType.BStr)] out string ret);
+        public virtual extern void cd_getlicence([MarshalAs(UnmanagedType.BStr)] ref string ret);
         /// <summary>
-        /// Most methods report their status through the out short ret parameter instead of
+        /// Most methods report their status through the short ret parameter instead of
         /// throwing. Callers must check ret themselves, since a failed call returns normally.
         /// </summary>
         [DispId(2)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_setlicence([In, MarshalAs(UnmanagedType.BStr)] string text, out short ret);
+        public virtual extern void cd_setlicence([In, MarshalAs(UnmanagedType.BStr)] string text, ref short ret);
         [DispId(3)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void cd_scanfontdir([In, MarshalAs(UnmanagedType.BStr)] string path, out short ret);
         [DispId(56)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_setparam([In, MarshalAs(UnmanagedType.BStr)] string path, out short ret);
+        public virtual extern void cd_setparam([In, MarshalAs(UnmanagedType.BStr)] string path, ref short ret);
         /// <summary>
         /// All pixel values are shorts, so they are limited to -32768..32767. A frame or offset
         /// computed as an int must be range-checked before it is cast, or it will wrap to a
@@ -191,7 +193,7 @@ namespace cdaxLib
         public virtual extern void cd_getdiag([MarshalAs(UnmanagedType.BStr)] out string ret);
         [DispId(30)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_execute(out short ret);
+        public virtual extern void cd_execute(ref short ret);
         [DispId(31)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void cd_hasdiag(out short ret);
@@ -219,37 +221,37 @@ namespace cdaxLib
         /// </summary>
         [DispId(33)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_getcount(out int count, out short ret);
+        public virtual extern void cd_getcount(ref int count, ref short ret);
         [DispId(34)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_setcount([In] int newcount, out short ret);
+        public virtual extern void cd_setcount([In] int newcount, ref short ret);
         [DispId(35)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void cd_setcountdata([In] int newcount, out short ret);
         [DispId(36)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_getvalue([MarshalAs(UnmanagedType.BStr)] out string value, out short ret);
+        public virtual extern void cd_getvalue([MarshalAs(UnmanagedType.BStr)] ref string value, ref short ret);
         [DispId(37)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_setvalue([In, MarshalAs(UnmanagedType.BStr)] string newval, out short ret);
+        public virtual extern void cd_setvalue([In, MarshalAs(UnmanagedType.BStr)] string newval, ref short ret);
         [DispId(38)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_open([In, MarshalAs(UnmanagedType.BStr)] string module_name, out short ret);
+        public virtual extern void cd_open([In, MarshalAs(UnmanagedType.BStr)] string module_name, ref short ret);
         [DispId(39)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void cd_close();
         [DispId(40)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_index([In] int index, out short ret);
+        public virtual extern void cd_index([In] int index, ref short ret);
         [DispId(41)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_tag([In, MarshalAs(UnmanagedType.BStr)] string tag, out short ret);
+        public virtual extern void cd_tag([In, MarshalAs(UnmanagedType.BStr)] string tag, ref short ret);
         [DispId(42)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_down(out short ret);
+        public virtual extern void cd_down(ref short ret);
         [DispId(43)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        public virtual extern void cd_up(out short ret);
+        public virtual extern void cd_up(ref short ret);
         /// <summary>
         /// The formula methods share one set of variables across calls. Values set here stay in
         /// effect until cdf_reset is called.

@@ -1,5 +1,4 @@
 using com.aldaza.structs;
-using com.aldaza.Intervales;
 
 namespace com.aldaza.vectObj
 {

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MapInXL.Tests
+{
+    /// <summary>
+    /// Shared test helpers: a writer of small VXF map files, temporary folders and the engine
+    /// licence that a test sets for itself.
+    /// </summary>
+    static class Helpers
+    {
+        public static string tempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "mapinxl-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>
+        /// Sets CdAX's private licence field to a stand-in engine, as a licensed start would.
+        /// </summary>
+        public static void licence(bool on)
+        {
+            FieldInfo field = typeof(com.aldaza.cdax.CdAX).GetField("_licenceAX", BindingFlags.NonPublic | BindingFlags.Static);
+            field.SetValue(null, on ? new cdaxLib.cdxClass() : null);
+        }
+
+        /// <summary>
+        /// A VXF file with one area per (id, name, left, bottom) square of side 1, and points
+        /// given as (id, x, y).
+        /// </summary>
+        public static byte[] vxf(double left, double bottom, double right, double top, object[][] areas, object[][] points)
+        {
+            MemoryStream ms = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(ms);
+            w.Write(new byte[] { 86, 88, 70, 0, 0, 1 });
+            w.Write(0);
+            w.Write((short)0);
+            record(w, 1, b => { b.Write(0f); b.Write(0f); b.Write((short)1); b.Write((short)0); b.Write((byte)0); b.Write(new byte[3]); });
+            record(w, 2, b => { b.Write((byte)0); b.Write(0); b.Write(left); b.Write(bottom); b.Write(right); b.Write(top); });
+            int n = 0;
+            foreach (object[] a in areas)
+            {
+                double x = Convert.ToDouble(a[2]), y = Convert.ToDouble(a[3]);
+                double[] xy = { x, y, x + 1, y, x + 1, y + 1, x, y + 1, x, y };
+                record(w, 4098, b => { b.Write(n++); b.Write(5); foreach (double d in xy) b.Write(d); });
+                text(w, 8242, (string)a[0]);
+                text(w, 8241, (string)a[1]);
+            }
+            foreach (object[] p in points)
+            {
+                record(w, 4097, b => { b.Write(n++); b.Write(Convert.ToDouble(p[1])); b.Write(Convert.ToDouble(p[2])); });
+                text(w, 8242, (string)p[0]);
+            }
+            record(w, -1, b => { });
+            return ms.ToArray();
+        }
+
+        static void text(BinaryWriter w, short type, string s)
+        {
+            record(w, type, b => { b.Write(Encoding.ASCII.GetBytes(s)); b.Write((byte)0); });
+        }
+
+        static void record(BinaryWriter w, short type, Action<BinaryWriter> body)
+        {
+            MemoryStream payload = new MemoryStream();
+            body(new BinaryWriter(payload));
+            w.Write(type);
+            w.Write((short)0);
+            w.Write((int)payload.Length + 8);
+            w.Write(payload.ToArray());
+        }
+    }
+}
