@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -74,6 +75,62 @@ namespace MapInXL.Tests
             w.Write((short)0);
             w.Write((int)payload.Length + 8);
             w.Write(payload.ToArray());
+        }
+    }
+}
+
+namespace MapInXL.Tests
+{
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+
+    static class Dialogs
+    {
+        /// <summary>
+        /// Runs action and closes every modal window it opens (message boxes, dialogs), giving
+        /// their titles in order.
+        /// </summary>
+        public static List<string> dismiss(Action action)
+        {
+            List<string> titles = new List<string>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (f.Modal)
+                    {
+                        titles.Add(f.Text);
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return titles;
+        }
+
+        /// <summary>
+        /// Calls a private event handler of a form or control, as a click would.
+        /// </summary>
+        public static void click(object target, string handler)
+        {
+            target.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(target, new object[] { target, EventArgs.Empty });
+        }
+
+        public static T field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(target);
         }
     }
 }
