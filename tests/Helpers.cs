@@ -32,6 +32,19 @@ namespace MapInXL.Tests
         }
 
         /// <summary>
+        /// A new add-in loaded by a new Excel stand-in, as the start does; modal windows that
+        /// its start opens are closed and their titles given.
+        /// </summary>
+        public static global::MapInXL.MapinxlAddin loadAddin(out System.Collections.Generic.List<string> dialogs)
+        {
+            typeof(global::MapInXL.MapinxlAddin).Assembly.GetType("MapInXL.Globals")
+                .GetField("_MapinxlAddin", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            global::MapInXL.MapinxlAddin addin = new global::MapInXL.MapinxlAddin(new Microsoft.Office.Interop.Excel.Application());
+            dialogs = Dialogs.dismiss(() => addin.load());
+            return addin;
+        }
+
+        /// <summary>
         /// A VXF file with one area per (id, name, left, bottom) square of side 1, and points
         /// given as (id, x, y).
         /// </summary>

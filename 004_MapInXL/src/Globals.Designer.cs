@@ -1,7 +1,6 @@
 namespace MapInXL
 {
     using System;
-    using Microsoft.VisualStudio.Tools.Applications.Runtime;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "9.0.0.0")]

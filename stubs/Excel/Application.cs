@@ -1,0 +1,62 @@
+// Stand-in for Excel, the host program of the add-in (Microsoft.Office.Interop.Excel), not a
+// spreadsheet: one window showing the active sheet's cells in a grid the user can type in and
+// select, the pictures placed on the sheet, and the add-in's ribbon. Only the members the add-in
+// and its start call are here.
+using System;
+using System.Windows.Forms;
+
+namespace Microsoft.Office.Interop.Excel
+{
+    public enum XlMousePointer
+    {
+        xlDefault = -4143,
+        xlWait = 2
+    }
+
+    public class Application
+    {
+        private Form _window;
+        private Worksheet _sheet;
+        private XlMousePointer _cursor = XlMousePointer.xlDefault;
+
+        public Application()
+        {
+            _window = new Form();
+            _window.Text = "Excel";
+            _window.Size = new System.Drawing.Size(900, 650);
+            _sheet = new Worksheet(this);
+            _window.Controls.Add(_sheet.grid);
+        }
+
+        /// <summary>
+        /// The host's window; the start docks the add-in's ribbon in it.
+        /// </summary>
+        public Form window
+        {
+            get { return _window; }
+        }
+
+        public XlMousePointer Cursor
+        {
+            get { return _cursor; }
+            set
+            {
+                _cursor = value;
+                _window.Cursor = value == XlMousePointer.xlWait ? Cursors.WaitCursor : Cursors.Default;
+            }
+        }
+
+        public object ActiveSheet
+        {
+            get { return _sheet; }
+        }
+
+        /// <summary>
+        /// The selected cells as a Range (the smallest rectangle holding them).
+        /// </summary>
+        public object Selection
+        {
+            get { return _sheet.selection(); }
+        }
+    }
+}
