@@ -1,5 +1,8 @@
 using System;
+using System.Windows.Forms;
 using ActivationAX;
+using MapInXL.ui;
+using MapInXL.vo;
 using Microsoft.Office.Tools.Ribbon;
 
 namespace MapInXL
@@ -19,6 +22,10 @@ namespace MapInXL
         private RibbonGroup groupMapinxl;
         internal RibbonButton newMapButton;
         internal RibbonButton activateButton;
+
+        // what the last "New map" chose
+        private Geogr _geogr;
+        private TypeScenario _scenario;
 
         public RibbonMapinxl()
         {
@@ -47,8 +54,30 @@ namespace MapInXL
             this.Tabs.Add(tabMapinxl);
         }
 
+        /// <summary>
+        /// A new map: the geography, then the scenario. A map file that cannot be read is told
+        /// to the user by the geography form.
+        /// </summary>
         private void newMapButton_Click(object sender, RibbonControlEventArgs e)
         {
+            _geogr = null;
+            _scenario = TypeScenario.NULL;
+            FormGeogr formGeogr = new FormGeogr();
+            if (formGeogr.ShowDialog() == DialogResult.OK)
+            {
+                _geogr = formGeogr.getSelectedType();
+            }
+            formGeogr.Dispose();
+            if (_geogr == null)
+            {
+                return;
+            }
+            FormScenario formScenario = new FormScenario();
+            if (formScenario.ShowDialog() == DialogResult.OK)
+            {
+                _scenario = formScenario.getSelectedType();
+            }
+            formScenario.Dispose();
         }
 
         private void activateButton_Click(object sender, RibbonControlEventArgs e)

@@ -297,7 +297,7 @@ namespace MapInXL.ui
                         else if (s == TypeGeogr.USA_BY_STATES_DETAILED_EAST.ToString())
                         {
                             // The warning is shown, but this map is still returned.
-                            System.Windows.MessageBox.Show("This map is not suitable for a filling representation", "Message");
+                            MessageBox.Show("This map is not suitable for a filling representation", "Message");
                             geogr = new Geogr(TypeGeogr.USA_BY_STATES_DETAILED_EAST);
                         }
                         else if (s == TypeGeogr.USA_WEST_BY_STATES.ToString())

@@ -3,7 +3,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using MapInXL.Tools;
-using MapInXL.DataImport;
+using DataImport;
 using com.aldaza.data;
 
 namespace MapInXL.vo
