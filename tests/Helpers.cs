@@ -101,21 +101,29 @@ namespace MapInXL.Tests
     {
         /// <summary>
         /// Runs action and closes every modal window it opens (message boxes, dialogs), giving
-        /// their titles in order.
+        /// their titles in order. A window that answer handles (answering true) is left to it.
         /// </summary>
-        public static List<string> dismiss(Action action)
+        public static List<string> dismiss(Action action, Func<Form, bool> answer = null)
         {
             List<string> titles = new List<string>();
+            List<Form> answered = new List<Form>();
             Timer timer = new Timer();
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
-                    if (f.Modal)
+                    if (f.Modal && !answered.Contains(f))
                     {
                         titles.Add(f.Text);
-                        f.Close();
+                        if (answer != null && answer(f))
+                        {
+                            answered.Add(f);
+                        }
+                        else
+                        {
+                            f.Close();
+                        }
                     }
                 }
             };

@@ -1,9 +1,11 @@
 using System;
 using System.Windows.Forms;
 using ActivationAX;
+using DataImport;
 using MapInXL.ui;
 using MapInXL.vo;
 using Microsoft.Office.Tools.Ribbon;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace MapInXL
 {
@@ -55,8 +57,8 @@ namespace MapInXL
         }
 
         /// <summary>
-        /// A new map: the geography, then the scenario. A map file that cannot be read is told
-        /// to the user by the geography form.
+        /// A new map: the geography, the scenario, then the import of the selected cells. A map
+        /// file that cannot be read is told to the user by the geography form.
         /// </summary>
         private void newMapButton_Click(object sender, RibbonControlEventArgs e)
         {
@@ -78,6 +80,17 @@ namespace MapInXL
                 _scenario = formScenario.getSelectedType();
             }
             formScenario.Dispose();
+            if (_scenario == TypeScenario.NULL)
+            {
+                return;
+            }
+            Excel.Range range = ExcelEventManager.getInstance().app.Selection as Excel.Range;
+            Selection selection = new Selection(_geogr, range == null ? null : range.Value2);
+            DataImp dataImp = new DataImp();
+            if (dataImp.getData(_geogr, _scenario, selection) == ErrorCodes.SUCCESS)
+            {
+                selection.dataFiles = dataImp.dataFiles;
+            }
         }
 
         private void activateButton_Click(object sender, RibbonControlEventArgs e)

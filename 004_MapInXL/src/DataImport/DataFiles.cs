@@ -122,7 +122,7 @@ namespace DataImport
 			// tables 1, 2 and 4 present only 1 and 2 are loaded.
 			for (; numDataId <= 10 ; numDataId++) 
 			{
-			    numTableId = dataSet.Tables.IndexOf(ColumnTypes.NumData + numDataId);
+			    numTableId = dataSet.Tables.IndexOf(ColumnTypes.NumData.ToString() + numDataId);
     			if (numTableId < 0) 
     			{
     				break;
@@ -134,19 +134,19 @@ namespace DataImport
 			}
 			
 			// Fill, symbol and portion roles each use only the table with suffix 1.
-			numTableId = dataSet.Tables.IndexOf(ColumnTypes.FillNumData + 1);
+			numTableId = dataSet.Tables.IndexOf(ColumnTypes.FillNumData.ToString() + 1);
     		if (numTableId >= 0) 
     		{
     			_fillNumDataFile = new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL);
     		}
 			
-    		numTableId = dataSet.Tables.IndexOf(ColumnTypes.SymbNumData + 1);
+    		numTableId = dataSet.Tables.IndexOf(ColumnTypes.SymbNumData.ToString() + 1);
     		if (numTableId >= 0) 
     		{
     			_symbNumDataFile = new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL);
     		}
     		
-			numTableId = dataSet.Tables.IndexOf(ColumnTypes.PortionNumData1 + 1);
+			numTableId = dataSet.Tables.IndexOf(ColumnTypes.PortionNumData1.ToString() + 1);
     		if (numTableId >= 0) 
     		{
     			_portionNumData1File = new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL);
@@ -156,7 +156,7 @@ namespace DataImport
     			_numDataHeaders.Add(dataSet.Tables[numTableId].Columns[1].ToString());
     		}
     		
-			numTableId = dataSet.Tables.IndexOf(ColumnTypes.PortionNumData2 + 1);
+			numTableId = dataSet.Tables.IndexOf(ColumnTypes.PortionNumData2.ToString() + 1);
     		if (numTableId >= 0) 
     		{
     			_portionNumData2File = new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL);
@@ -169,7 +169,7 @@ namespace DataImport
 			// headers are collected for these tables.
 			for (; numDataId <= 10 ; numDataId++) 
 			{
-			    numTableId = dataSet.Tables.IndexOf(ColumnTypes.QualData + numDataId);
+			    numTableId = dataSet.Tables.IndexOf(ColumnTypes.QualData.ToString() + numDataId);
     			if (numTableId < 0) 
     			{
     				break;
@@ -177,13 +177,13 @@ namespace DataImport
     			_qualDataFiles.Add(new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL));
 			}
 
-			numTableId = dataSet.Tables.IndexOf(ColumnTypes.FillQualData + 1);
+			numTableId = dataSet.Tables.IndexOf(ColumnTypes.FillQualData.ToString() + 1);
     		if (numTableId >= 0) 
     		{
     			_fillQualDataFile = new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL);
     		}
 			
-    		numTableId = dataSet.Tables.IndexOf(ColumnTypes.SymbQualData + 1);
+    		numTableId = dataSet.Tables.IndexOf(ColumnTypes.SymbQualData.ToString() + 1);
     		if (numTableId >= 0) 
     		{
     			_symbQualDataFile = new TempFile(dataSet.Tables[numTableId], TypeExtension.NULL);
