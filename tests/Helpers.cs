@@ -45,6 +45,22 @@ namespace MapInXL.Tests
         }
 
         /// <summary>
+        /// The add-in started behind the licence: the test sets the activated state and the
+        /// engine's licence itself, then loads the add-in.
+        /// </summary>
+        public static global::MapInXL.MapinxlAddin licensedAddin()
+        {
+            ActivationAX.Activation.activationState = ActivationAX.Activation.ActivationState.fullVersion;
+            ActivationAX.Activation.writeLicenseFile();
+            licence(true);
+            System.Collections.Generic.List<string> dialogs;
+            global::MapInXL.MapinxlAddin addin = loadAddin(out dialogs);
+            File.Delete(ActivationAX.Activation.licenseFilePath);
+            ActivationAX.Activation.activationState = ActivationAX.Activation.ActivationState.notActivated;
+            return addin;
+        }
+
+        /// <summary>
         /// A VXF file with one area per (id, name, left, bottom) square of side 1, and points
         /// given as (id, x, y).
         /// </summary>

@@ -133,11 +133,11 @@ namespace MapInXL.Tests
                 {
                     ColTypePage page = (ColTypePage)wizard.Pages[0];
                     page.hasHeadersBox.Checked = true;
-                    DataGridView grid = Dialogs.field<DataGridView>(page, "columnsGrid");
-                    grid.Rows[1].Cells[1].Value = "SymbNumData";
+                    System.Collections.Generic.List<ComboBox> roles = Dialogs.field<System.Collections.Generic.List<ComboBox>>(page, "roleBoxes");
+                    roles[1].SelectedItem = "SymbNumData";
                     Dialogs.click(wizard, "nextButton_Click");
-                    grid.Rows[0].Cells[1].Value = "States";
-                    grid.Rows[3].Cells[1].Value = "FillNumData";
+                    roles[0].SelectedItem = "States";
+                    roles[3].SelectedItem = "FillNumData";
                     Dialogs.click(wizard, "nextButton_Click");
                     Dialogs.click(wizard, "nextButton_Click");
                     Dialogs.field<Button>(wizard, "okButton").PerformClick();

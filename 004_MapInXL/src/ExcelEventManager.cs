@@ -3,7 +3,8 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace MapInXL
 {
     /// <summary>
-    /// Holds the Excel application the add-in runs in.
+    /// Holds the Excel application the add-in runs in, and hands its workbook events on: the
+    /// maps are saved with the workbook and built again when it opens.
     /// </summary>
     public class ExcelEventManager
     {
@@ -14,11 +15,26 @@ namespace MapInXL
         public Excel.Application app
         {
             get { return _app; }
-            set { _app = value; }
+            set
+            {
+                _app = value;
+                _app.WorkbookBeforeSave += new Excel.AppEvents_WorkbookBeforeSaveEventHandler(app_WorkbookBeforeSave);
+                _app.WorkbookOpen += new Excel.AppEvents_WorkbookOpenEventHandler(app_WorkbookOpen);
+            }
         }
 
         private ExcelEventManager()
         {
+        }
+
+        private void app_WorkbookBeforeSave(Excel.Workbook workbook, bool saveAsUI, ref bool cancel)
+        {
+            MapsManager.getInstance().save(workbook);
+        }
+
+        private void app_WorkbookOpen(Excel.Workbook workbook)
+        {
+            MapsManager.getInstance().load(workbook);
         }
 
         public static ExcelEventManager getInstance()

@@ -28,6 +28,12 @@ namespace MapInXL
         // what the last "New map" chose
         private Geogr _geogr;
         private TypeScenario _scenario;
+        private ETATS _state = ETATS.NOMAP;
+
+        public ETATS state
+        {
+            get { return _state; }
+        }
 
         public RibbonMapinxl()
         {
@@ -57,8 +63,9 @@ namespace MapInXL
         }
 
         /// <summary>
-        /// A new map: the geography, the scenario, then the import of the selected cells. A map
-        /// file that cannot be read is told to the user by the geography form.
+        /// A new map: the geography, the scenario, the import of the selected cells, then the map
+        /// drawn on the sheet. A map file that cannot be read is told to the user by the
+        /// geography form.
         /// </summary>
         private void newMapButton_Click(object sender, RibbonControlEventArgs e)
         {
@@ -90,7 +97,16 @@ namespace MapInXL
             if (dataImp.getData(_geogr, _scenario, selection) == ErrorCodes.SUCCESS)
             {
                 selection.dataFiles = dataImp.dataFiles;
+                MapsManager.getInstance().createMap(_scenario, selection, new GlobalParam());
             }
+        }
+
+        /// <summary>
+        /// Shows the groups of the active map's kind.
+        /// </summary>
+        public void setState(ETATS state)
+        {
+            _state = state;
         }
 
         private void activateButton_Click(object sender, RibbonControlEventArgs e)

@@ -17,7 +17,11 @@ namespace Microsoft.Office.Interop.Excel
     {
         private Form _window;
         private Worksheet _sheet;
+        private Workbook _workbook;
         private XlMousePointer _cursor = XlMousePointer.xlDefault;
+
+        public event AppEvents_WorkbookBeforeSaveEventHandler WorkbookBeforeSave;
+        public event AppEvents_WorkbookOpenEventHandler WorkbookOpen;
 
         public Application()
         {
@@ -25,7 +29,69 @@ namespace Microsoft.Office.Interop.Excel
             _window.Text = "Excel";
             _window.Size = new System.Drawing.Size(900, 650);
             _sheet = new Worksheet(this);
+            _workbook = new Workbook(this);
             _window.Controls.Add(_sheet.grid);
+            FlowLayoutPanel fileBar = new FlowLayoutPanel();
+            fileBar.Dock = DockStyle.Top;
+            fileBar.AutoSize = true;
+            fileBar.Controls.Add(fileButton("Open...", openClicked));
+            fileBar.Controls.Add(fileButton("Save as...", saveClicked));
+            _window.Controls.Add(fileBar);
+        }
+
+        private static Button fileButton(string text, EventHandler click)
+        {
+            Button button = new Button();
+            button.Text = text;
+            button.AutoSize = true;
+            button.Click += click;
+            return button;
+        }
+
+        private void openClicked(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Workbooks (*.xlsx)|*.xlsx|All files (*.*)|*.*";
+            if (dialog.ShowDialog(_window) == DialogResult.OK)
+            {
+                Workbooks.Open(dialog.FileName);
+            }
+        }
+
+        private void saveClicked(object sender, EventArgs e)
+        {
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "Workbooks (*.xlsx)|*.xlsx|All files (*.*)|*.*";
+            if (dialog.ShowDialog(_window) == DialogResult.OK)
+            {
+                _workbook.SaveAs(dialog.FileName);
+            }
+        }
+
+        internal void beforeSave(Workbook workbook, ref bool cancel)
+        {
+            if (WorkbookBeforeSave != null)
+            {
+                WorkbookBeforeSave(workbook, false, ref cancel);
+            }
+        }
+
+        internal void opened(Workbook workbook)
+        {
+            if (WorkbookOpen != null)
+            {
+                WorkbookOpen(workbook);
+            }
+        }
+
+        public Workbook ActiveWorkbook
+        {
+            get { return _workbook; }
+        }
+
+        public Workbooks Workbooks
+        {
+            get { return new Workbooks(this); }
         }
 
         /// <summary>

@@ -9,10 +9,12 @@ namespace Microsoft.Office.Interop.Excel
     {
         internal DataGridView grid = new DataGridView();
         private Application _application;
+        private Shapes _shapes;
 
         internal Worksheet(Application application)
         {
             _application = application;
+            _shapes = new Shapes(this);
             grid.Dock = DockStyle.Fill;
             grid.AllowUserToAddRows = false;
             grid.ColumnCount = 26;
@@ -31,6 +33,11 @@ namespace Microsoft.Office.Interop.Excel
         public Application Application
         {
             get { return _application; }
+        }
+
+        public Shapes Shapes
+        {
+            get { return _shapes; }
         }
 
         /// <summary>

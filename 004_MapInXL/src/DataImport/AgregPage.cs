@@ -15,48 +15,32 @@ namespace DataImport
         public string[] colAgregStr;
 
         private Label helpLabel;
-        private DataGridView agregGrid;
-        private DataGridViewTextBoxColumn nameColumn;
-        private DataGridViewComboBoxColumn agregColumn;
+        private Panel agregPanel;
+        private List<ComboBox> agregBoxes = new List<ComboBox>();
         private List<int> _columns = new List<int>();
         private int _columnCount;
 
         public AgregPage()
         {
             InitializeComponent();
-            foreach (AgregTypes agreg in new AgregTypes[] { AgregTypes.Count, AgregTypes.Sum, AgregTypes.Mean })
-            {
-                agregColumn.Items.Add(agreg.ToString());
-            }
         }
 
         private void InitializeComponent()
         {
             this.helpLabel = new Label();
-            this.agregGrid = new DataGridView();
-            this.nameColumn = new DataGridViewTextBoxColumn();
-            this.agregColumn = new DataGridViewComboBoxColumn();
-            ((System.ComponentModel.ISupportInitialize)this.agregGrid).BeginInit();
+            this.agregPanel = new Panel();
             this.SuspendLayout();
             this.helpLabel.Location = new Point(8, 8);
             this.helpLabel.Size = new Size(500, 50);
-            this.nameColumn.HeaderText = "Column";
-            this.nameColumn.ReadOnly = true;
-            this.nameColumn.Width = 220;
-            this.agregColumn.HeaderText = "Values of a same area";
-            this.agregColumn.Width = 200;
-            this.agregGrid.AllowUserToAddRows = false;
-            this.agregGrid.AllowUserToDeleteRows = false;
-            this.agregGrid.RowHeadersVisible = false;
-            this.agregGrid.Columns.AddRange(new DataGridViewColumn[] { this.nameColumn, this.agregColumn });
-            this.agregGrid.Location = new Point(8, 68);
-            this.agregGrid.Name = "agregGrid";
-            this.agregGrid.Size = new Size(500, 250);
+            this.agregPanel.AutoScroll = true;
+            this.agregPanel.BorderStyle = BorderStyle.FixedSingle;
+            this.agregPanel.Location = new Point(8, 68);
+            this.agregPanel.Name = "agregPanel";
+            this.agregPanel.Size = new Size(500, 250);
             this.Controls.Add(this.helpLabel);
-            this.Controls.Add(this.agregGrid);
+            this.Controls.Add(this.agregPanel);
             this.Name = "AgregPage";
             this.Size = new Size(520, 330);
-            ((System.ComponentModel.ISupportInitialize)this.agregGrid).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -68,13 +52,26 @@ namespace DataImport
         {
             _columnCount = columnCount;
             _columns.Clear();
-            agregGrid.Rows.Clear();
+            agregBoxes.Clear();
+            agregPanel.Controls.Clear();
             foreach (int[] cols in new int[][] { page.colNumData, page.colFillNumData, page.colSymbNumData, page.colPortionNumData1, page.colPortionNumData2 })
             {
                 foreach (int col in cols)
                 {
+                    Label name = new Label();
+                    name.Location = new Point(4, 7 + 27 * _columns.Count);
+                    name.Size = new Size(220, 20);
+                    name.Text = page.columnName(col);
+                    ComboBox box = new ComboBox();
+                    box.DropDownStyle = ComboBoxStyle.DropDownList;
+                    box.Location = new Point(236, 4 + 27 * _columns.Count);
+                    box.Size = new Size(200, 21);
+                    box.Items.AddRange(new object[] { AgregTypes.Count.ToString(), AgregTypes.Sum.ToString(), AgregTypes.Mean.ToString() });
+                    box.SelectedIndex = (int)AgregTypes.Sum;
+                    agregPanel.Controls.Add(name);
+                    agregPanel.Controls.Add(box);
+                    agregBoxes.Add(box);
                     _columns.Add(col);
-                    agregGrid.Rows.Add(page.columnName(col), AgregTypes.Sum.ToString());
                 }
             }
             helpLabel.Text = (page.needAgregIds || page.needAgregGeo)
@@ -95,7 +92,7 @@ namespace DataImport
             }
             for (int i = 0; i < _columns.Count; i++)
             {
-                colAgregIdx[_columns[i]] = (int)Enum.Parse(typeof(AgregTypes), (string)agregGrid.Rows[i].Cells[1].Value);
+                colAgregIdx[_columns[i]] = agregBoxes[i].SelectedIndex;
             }
             for (int c = 0; c < _columnCount; c++)
             {

@@ -16,9 +16,9 @@ namespace DataImport
         public const string wizDatImpColTypeStates = "States";
 
         public CheckBox hasHeadersBox;
-        private DataGridView columnsGrid;
-        private DataGridViewTextBoxColumn nameColumn;
-        private DataGridViewComboBoxColumn roleColumn;
+        private Panel columnsPanel;
+        private List<Label> nameLabels = new List<Label>();
+        private List<ComboBox> roleBoxes = new List<ComboBox>();
         private Label helpLabel;
 
         private Geogr _geogr;
@@ -109,10 +109,7 @@ namespace DataImport
         {
             this.helpLabel = new Label();
             this.hasHeadersBox = new CheckBox();
-            this.columnsGrid = new DataGridView();
-            this.nameColumn = new DataGridViewTextBoxColumn();
-            this.roleColumn = new DataGridViewComboBoxColumn();
-            ((System.ComponentModel.ISupportInitialize)this.columnsGrid).BeginInit();
+            this.columnsPanel = new Panel();
             this.SuspendLayout();
             this.helpLabel.Location = new Point(8, 8);
             this.helpLabel.Size = new Size(500, 30);
@@ -122,24 +119,16 @@ namespace DataImport
             this.hasHeadersBox.Name = "hasHeadersBox";
             this.hasHeadersBox.Text = "The first row holds the column headers";
             this.hasHeadersBox.CheckedChanged += new EventHandler(hasHeadersBox_CheckedChanged);
-            this.nameColumn.HeaderText = "Column";
-            this.nameColumn.ReadOnly = true;
-            this.nameColumn.Width = 220;
-            this.roleColumn.HeaderText = "Role";
-            this.roleColumn.Width = 200;
-            this.columnsGrid.AllowUserToAddRows = false;
-            this.columnsGrid.AllowUserToDeleteRows = false;
-            this.columnsGrid.RowHeadersVisible = false;
-            this.columnsGrid.Columns.AddRange(new DataGridViewColumn[] { this.nameColumn, this.roleColumn });
-            this.columnsGrid.Location = new Point(8, 68);
-            this.columnsGrid.Name = "columnsGrid";
-            this.columnsGrid.Size = new Size(500, 250);
+            this.columnsPanel.AutoScroll = true;
+            this.columnsPanel.BorderStyle = BorderStyle.FixedSingle;
+            this.columnsPanel.Location = new Point(8, 68);
+            this.columnsPanel.Name = "columnsPanel";
+            this.columnsPanel.Size = new Size(500, 250);
             this.Controls.Add(this.helpLabel);
             this.Controls.Add(this.hasHeadersBox);
-            this.Controls.Add(this.columnsGrid);
+            this.Controls.Add(this.columnsPanel);
             this.Name = "ColTypePage";
             this.Size = new Size(520, 330);
-            ((System.ComponentModel.ISupportInitialize)this.columnsGrid).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -154,20 +143,35 @@ namespace DataImport
             _scenario = scenario;
             _selection = selection;
             mapTable = DataImpDB.enum2mapIds[(int)geogr.typeGeogr];
-            roleColumn.Items.Clear();
-            roleColumn.Items.Add(ColumnTypes.Ignore.ToString());
+            List<string> roles = new List<string>();
+            roles.Add(ColumnTypes.Ignore.ToString());
             foreach (ColumnTypes kind in idKinds(mapTable).Keys)
             {
-                roleColumn.Items.Add(kind.ToString());
+                roles.Add(kind.ToString());
             }
             foreach (ColumnTypes role in dataRoles(scenario))
             {
-                roleColumn.Items.Add(role.ToString());
+                roles.Add(role.ToString());
             }
-            columnsGrid.Rows.Clear();
+            columnsPanel.Controls.Clear();
+            nameLabels.Clear();
+            roleBoxes.Clear();
             for (int c = 0; c < selection.dataStr.GetLength(1); c++)
             {
-                columnsGrid.Rows.Add(columnName(c), ColumnTypes.Ignore.ToString());
+                Label name = new Label();
+                name.Location = new Point(4, 7 + 27 * c);
+                name.Size = new Size(220, 20);
+                name.Text = columnName(c);
+                ComboBox box = new ComboBox();
+                box.DropDownStyle = ComboBoxStyle.DropDownList;
+                box.Location = new Point(236, 4 + 27 * c);
+                box.Size = new Size(200, 21);
+                box.Items.AddRange(roles.ToArray());
+                box.SelectedIndex = 0;
+                columnsPanel.Controls.Add(name);
+                columnsPanel.Controls.Add(box);
+                nameLabels.Add(name);
+                roleBoxes.Add(box);
             }
         }
 
@@ -182,22 +186,22 @@ namespace DataImport
 
         private void hasHeadersBox_CheckedChanged(object sender, EventArgs e)
         {
-            for (int c = 0; _selection != null && c < columnsGrid.Rows.Count; c++)
+            for (int c = 0; c < nameLabels.Count; c++)
             {
-                columnsGrid.Rows[c].Cells[0].Value = columnName(c);
+                nameLabels[c].Text = columnName(c);
             }
         }
 
         private ColumnTypes role(int col)
         {
-            return (ColumnTypes)Enum.Parse(typeof(ColumnTypes), (string)columnsGrid.Rows[col].Cells[1].Value);
+            return (ColumnTypes)Enum.Parse(typeof(ColumnTypes), (string)roleBoxes[col].SelectedItem);
         }
 
         private int[] columnsOf(ColumnTypes kind, out string[] names)
         {
             List<int> cols = new List<int>();
             List<string> colNames = new List<string>();
-            for (int c = 0; c < columnsGrid.Rows.Count; c++)
+            for (int c = 0; c < roleBoxes.Count; c++)
             {
                 if (role(c) == kind)
                 {
@@ -217,7 +221,7 @@ namespace DataImport
         {
             Dictionary<ColumnTypes, string> kinds = idKinds(mapTable);
             List<int> ids = new List<int>();
-            for (int c = 0; c < columnsGrid.Rows.Count; c++)
+            for (int c = 0; c < roleBoxes.Count; c++)
             {
                 if (kinds.ContainsKey(role(c)))
                 {

@@ -30,6 +30,19 @@ namespace DataImport
 
 		private TempFile _portionNumData2File;
 
+		private DataSet _dataSet;
+
+		/// <summary>
+		/// The tables the files were written from.
+		/// </summary>
+		internal DataSet dataSet
+		{
+			get
+			{
+				return _dataSet;
+			}
+		}
+
 		internal List<string> numDataHeaders
 		{
 			get
@@ -113,6 +126,7 @@ namespace DataImport
 			{
 			    throw new Exception("Error DataParam : dataset is null");
 			}
+			_dataSet = dataSet;
 
 			_numDataFiles = new List<TempFile>();
 			_numDataHeaders = new List<string>();

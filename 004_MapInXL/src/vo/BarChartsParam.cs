@@ -46,8 +46,9 @@ namespace MapInXL.vo {
 
         /// <summary>
         /// This is the form saved to XML. The getter gives pending deserialized strings if there
-        /// are any; otherwise it builds a fresh list from colors, so changes to the returned list
-        /// are not kept. The setter only stores the strings, and they are converted on the next
+        /// are any; otherwise it builds a fresh list from colors when there are some (null when
+        /// there are none, so that deserializing fills a list of its own), and changes to the
+        /// returned list are not kept. The setter only stores the strings, and they are converted on the next
         /// Colors read.
         /// </summary>
         [XmlArray("Colors"), XmlArrayItem("Color")]
@@ -58,7 +59,7 @@ namespace MapInXL.vo {
                 {
                     return _deserializedHtmlColors;
                 }
-                if (colors != null)
+                if (colors != null && colors.Count > 0)
                 {
                     List<string> htmlColors = new List<string>();
                     foreach (Color color in colors)

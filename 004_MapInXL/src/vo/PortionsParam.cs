@@ -1,11 +1,7 @@
 using System.Drawing;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using com.aldaza.olex.controls;
 using Microsoft.Office.Interop.Excel;
-using stdole;
-using MapInXL.exception;
-using com.aldaza.excel;
 using MapInXL.ui.Portions;
 
 namespace MapInXL.vo

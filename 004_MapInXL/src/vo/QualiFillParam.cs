@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using MapInXL.view;
-using MapInXL.dialog;
 using System;
 using System.Drawing;
 

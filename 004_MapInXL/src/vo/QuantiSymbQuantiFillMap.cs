@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using T3lib;
 using Microsoft.Office.Interop.Excel;
 
 using Microsoft.Win32;
@@ -81,9 +80,9 @@ namespace MapInXL.vo
                         if (!hasError)
                             hasError = !_mapAX.setValue(_mapDecoModName, "path", _selection.geogr.customMapDecoPath);
                     }
-                    else if (_selection.geogr.typeGeogr > TypeGeogr.CUSTOM && _selection.geogr.typeGeogr < TypeGeogr.EPHE)
+                    else if (_selection.geogr.typeGeogr > TypeGeogr.CUSTOM && _selection.geogr.typeGeogr < TypeGeogr.MAPS_COUNT)
                     {
-                        // Built-in geographies lie strictly between CUSTOM and EPHE in the enum;
+                        // Built-in geographies lie strictly between CUSTOM and MAPS_COUNT in the enum;
                         // reordering TypeGeogr changes which values reach this branch.
                         hasError = !_mapAX.reinforceMap(_mapDataModName);
                         if (!hasError)
