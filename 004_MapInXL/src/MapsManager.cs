@@ -54,8 +54,24 @@ namespace MapInXL
         {
             switch (scenario)
             {
+                case TypeScenario.FILL_QUANT:
+                    return new QuantiFillMap(selection, null, globalParam);
+                case TypeScenario.SYMB_QUANT:
+                    return new QuantiSymbMap(selection, null, globalParam);
+                case TypeScenario.PIES:
+                    return new PieChartsMap(selection, null, globalParam);
+                case TypeScenario.FILL_QUAL:
+                    return new QualiFillMap(selection, null, globalParam);
+                case TypeScenario.SYMB_QUAL:
+                    return new QualiSymbMap(selection, null, globalParam);
+                case TypeScenario.CHARTS:
+                    return new BarChartsMap(selection, null, globalParam);
                 case TypeScenario.FILL_QUANT_SYMB_QUANT:
                     return new QuantiSymbQuantiFillMap(selection, null, null, globalParam);
+                case TypeScenario.FILL_QUANT_SYMB_QUAL:
+                    return new QualiSymbQuantiFillMap(selection, null, null, globalParam);
+                case TypeScenario.PORTIONS:
+                    return new PortionsMap(selection, null, globalParam);
                 default:
                     throw new Exception("No map for the scenario " + scenario);
             }

@@ -143,7 +143,7 @@ namespace MapInXL.vo
         public bool hasParam()
         {
             return getQuantiSymbParam() != null || getQuantiFillParam() != null || getPieChartsParam() != null || getBarChartsParam() != null
-                || getPortionsParam() != null || getQualiFillParam() != null;
+                || getPortionsParam() != null || getQualiFillParam() != null || getQualiSymbParam() != null;
         }
 
         public virtual QuantiSymbParam getQuantiSymbParam()
@@ -176,6 +176,11 @@ namespace MapInXL.vo
             return null;
         }
 
+        public virtual QualiSymbParam getQualiSymbParam()
+        {
+            return null;
+        }
+
         /// <summary>
         /// Links the diagram's data modules to the selection's data files.
         /// </summary>
@@ -185,6 +190,121 @@ namespace MapInXL.vo
         /// Writes the parameters into the engine, and with execute draws the map again.
         /// </summary>
         public abstract void invalidateMap(bool execute);
+
+        #region Engine helpers
+
+        /// <summary>
+        /// Points the map modules at the geography's files: the user's files for a custom map,
+        /// the built-in map's temporary files otherwise.
+        /// </summary>
+        protected bool setMapFiles()
+        {
+            Geogr geogr = _selection.geogr;
+            bool custom = geogr.typeGeogr == TypeGeogr.CUSTOM;
+            if (!custom && (geogr.typeGeogr <= TypeGeogr.CUSTOM || geogr.typeGeogr >= TypeGeogr.MAPS_COUNT))
+            {
+                throw new Exception(GetType().ToString() + " : invalid working map");
+            }
+            return _mapAX.reinforceMap(_mapDataModName)
+                && _mapAX.setValue(_mapDataModName, "path", custom ? geogr.customMapDataPath : geogr.dataVxfFile.URI)
+                && _mapAX.reinforceMap(_mapDecoModName)
+                && _mapAX.setValue(_mapDecoModName, "path", custom ? geogr.customMapDecoPath : geogr.decoVxfFile.URI);
+        }
+
+        /// <summary>
+        /// Links a data module to a data file; a null file unlinks it.
+        /// </summary>
+        protected bool linkData(string dataModName, TempFile file)
+        {
+            return _mapAX.reinforceData(dataModName) && _mapAX.setValue(dataModName, "path", file == null ? "" : file.URI);
+        }
+
+        /// <summary>
+        /// The distinct values of a data file's data column, in the order they come.
+        /// </summary>
+        protected static List<string> distinctValues(TempFile file)
+        {
+            List<string> values = new List<string>();
+            string[] lines = File.ReadAllLines(file.URI);
+            for (int i = 1; i < lines.Length; i++)
+            {
+                string[] cells = lines[i].Split('\t');
+                if (cells.Length > 1 && cells[1].Length > 0 && !values.Contains(cells[1]))
+                {
+                    values.Add(cells[1]);
+                }
+            }
+            return values;
+        }
+
+        protected static void readBool(CdAX ax, string modName, string tag, ref bool field)
+        {
+            string val;
+            if (ax.getValue(modName, tag, out val))
+                field = val == "T";
+        }
+
+        protected static void readDouble(CdAX ax, string modName, string tag, ref double field)
+        {
+            string val;
+            if (ax.getValue(modName, tag, out val))
+                double.TryParse(val, out field);
+        }
+
+        protected static void readInt(CdAX ax, string modName, string tag, ref int field)
+        {
+            string val;
+            if (ax.getValue(modName, tag, out val))
+                int.TryParse(val, out field);
+        }
+
+        protected static void readString(CdAX ax, string modName, string tag, ref string field)
+        {
+            string val;
+            if (ax.getValue(modName, tag, out val))
+                field = val;
+        }
+
+        protected static void readFont(CdAX ax, string modName, string tag, ref string field)
+        {
+            string val;
+            if (ax.getValue(modName, tag, out val))
+                field = Param.getFontName(val);
+        }
+
+        /// <summary>
+        /// A list of numbers kept as a list of values under a tag.
+        /// </summary>
+        protected static void readDoubles(CdAX ax, string modName, string tag, ref List<double> field)
+        {
+            List<string> values;
+            if (ax.getStringList(modName, tag, out values))
+            {
+                field = values.ConvertAll(v => { double d; double.TryParse(v, out d); return d; });
+            }
+        }
+
+        protected static void writeBool(CdAX ax, string modName, string tag, bool value)
+        {
+            ax.setValue(modName, tag, value ? "T" : "F");
+        }
+
+        protected static void writeDoubles(CdAX ax, string modName, string tag, List<double> values)
+        {
+            ax.setStringList(modName, tag, values.ConvertAll(v => v.ToString()));
+        }
+
+        /// <summary>
+        /// Executes the diagram and draws the map again.
+        /// </summary>
+        protected void execute()
+        {
+            short error = 0;
+            _mapAX.cdax.cd_execute(ref error);
+            refreshControls(_mapSizer, null);
+        }
+
+        #endregion
 
         #region Serialization Utility
 

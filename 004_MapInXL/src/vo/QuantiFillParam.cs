@@ -37,7 +37,7 @@ namespace MapInXL.vo
         public bool captionAutoPrec;
         public int captionPrecBefore;
         public int captionPrecAfter;
-        public CaptionText captionText;
+        public CaptionText captionText = CaptionText.HOOK;
         public bool captionBorder;
         public int columnNumber;
 
