@@ -27,7 +27,7 @@ namespace MapInXL.Tests
         /// Three states with two numbers and a quality, imported with the roles the test gives,
         /// then made into the scenario's map.
         /// </summary>
-        static Map make(TypeScenario scenario, Action<DataImpInfos> roles, out Selection selection)
+        internal static Map make(TypeScenario scenario, Action<DataImpInfos> roles, out Selection selection)
         {
             DataImpInfos infos = new DataImpInfos();
             infos.hasHeader = true;
@@ -51,17 +51,17 @@ namespace MapInXL.Tests
             return v;
         }
 
-        static void numbers(DataImpInfos i)
+        internal static void numbers(DataImpInfos i)
         {
             i.numDataCount = 2; i.colNumData = new[] { 1, 2 }; i.colNumDataStr = new[] { "Income", "People" };
         }
 
-        static void fill(DataImpInfos i)
+        internal static void fill(DataImpInfos i)
         {
             i.fillNumDataCount = 1; i.colFillNumData = new[] { 1 }; i.colFillNumDataStr = new[] { "Income" };
         }
 
-        static void quality(DataImpInfos i, bool forSymbols)
+        internal static void quality(DataImpInfos i, bool forSymbols)
         {
             if (forSymbols) { i.symbQualDataCount = 1; i.colSymbQualData = new[] { 3 }; i.colSymbQualDataStr = new[] { "Party" }; }
             else { i.fillQualDataCount = 1; i.colFillQualData = new[] { 3 }; i.colFillQualDataStr = new[] { "Party" }; }

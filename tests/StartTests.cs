@@ -42,7 +42,7 @@ namespace MapInXL.Tests
             Helpers.loadAddin(out dialogs);
 
             Assert.Empty(dialogs);
-            Assert.EndsWith("param\\symbols\\", CdAX.symbolURI);
+            Assert.Equal(Path.Combine(Path.Combine(MapinxlAddin.addinPath, "param"), "symbols") + Path.DirectorySeparatorChar, CdAX.symbolURI);
             Assert.True(Directory.Exists(CdAX.symbolURI));
             Assert.Equal("arial regular", Param.getFontName("family:Arial-face:Regular"));
             Assert.Equal("family:Times New Roman-face:Bold", Param.getCdStringFont("times new roman bold"));

@@ -3,6 +3,13 @@ using System.Windows.Forms;
 using ActivationAX;
 using DataImport;
 using MapInXL.ui;
+using MapInXL.ui.BarCharts;
+using MapInXL.ui.PieCharts;
+using MapInXL.ui.Portions;
+using MapInXL.ui.QualiFill;
+using MapInXL.ui.QualiSymb;
+using MapInXL.ui.QuantiFill;
+using MapInXL.ui.QuantiSymb;
 using MapInXL.vo;
 using Microsoft.Office.Tools.Ribbon;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -24,6 +31,20 @@ namespace MapInXL
         private RibbonGroup groupMapinxl;
         internal RibbonButton newMapButton;
         internal RibbonButton activateButton;
+        // one group per kind of map parameters
+        internal RibbonGroup groupQuantiFill;
+        internal RibbonGroup groupQuantiSymb;
+        internal RibbonGroup groupPies;
+        internal RibbonGroup groupQualiFill;
+        internal RibbonGroup groupQualiSymb;
+        internal RibbonGroup groupCharts;
+        internal RibbonGroup groupPortions;
+        internal RibbonToggleButton quantiFillCaptionToggle;
+        internal RibbonToggleButton quantiSymbCaptionToggle;
+        internal RibbonToggleButton piesCaptionToggle;
+        internal RibbonToggleButton qualiFillCaptionToggle;
+        internal RibbonToggleButton chartsCaptionToggle;
+        internal RibbonToggleButton portionsCaptionToggle;
 
         // what the last "New map" chose
         private Geogr _geogr;
@@ -59,7 +80,73 @@ namespace MapInXL
             groupMapinxl.Items.Add(activateButton);
             tabMapinxl.Label = "MapInXL";
             tabMapinxl.Groups.Add(groupMapinxl);
+
+            quantiFillCaptionToggle = toggle("Show caption", (s, e) => { map().getQuantiFillParam().showCaption = quantiFillCaptionToggle.Checked; redraw(); });
+            groupQuantiFill = group("Quantitative filling",
+                button("Colors", (s, e) => openQuantiFill(QuantiFillMain.ParameterSelector.COLORS)),
+                button("Classes", (s, e) => openQuantiFill(QuantiFillMain.ParameterSelector.QUANTIFICATION)),
+                button("Caption", (s, e) => openQuantiFill(QuantiFillMain.ParameterSelector.CAPTION)),
+                quantiFillCaptionToggle);
+            quantiSymbCaptionToggle = toggle("Show caption", (s, e) => { map().getQuantiSymbParam().showCaption = quantiSymbCaptionToggle.Checked; redraw(); });
+            groupQuantiSymb = group("Quantitative symbols",
+                button("Colors", (s, e) => openQuantiSymb(QuantiSymbMain.ParameterSelector.COLORS)),
+                button("Borders", (s, e) => openQuantiSymb(QuantiSymbMain.ParameterSelector.BORDER)),
+                button("Symbol", (s, e) => openQuantiSymb(QuantiSymbMain.ParameterSelector.SYMBOL)),
+                button("Caption", (s, e) => openQuantiSymb(QuantiSymbMain.ParameterSelector.CAPTION)),
+                quantiSymbCaptionToggle);
+            piesCaptionToggle = toggle("Show caption", (s, e) => { map().getPieChartsParam().showCaption = piesCaptionToggle.Checked; redraw(); });
+            groupPies = group("Pie charts",
+                button("Colors", (s, e) => openPieCharts(PieChartsMain.ParameterSelector.COLORS)),
+                button("Size", (s, e) => openPieCharts(PieChartsMain.ParameterSelector.SIZE)),
+                piesCaptionToggle);
+            qualiFillCaptionToggle = toggle("Show caption", (s, e) => { map().getQualiFillParam().showCaption = qualiFillCaptionToggle.Checked; redraw(); });
+            groupQualiFill = group("Qualitative filling",
+                button("Colors", (s, e) => open(new QualiFillMain(map().getQualiFillParam()))),
+                qualiFillCaptionToggle);
+            groupQualiSymb = group("Qualitative symbols",
+                button("Symbols", (s, e) => open(new QualiSymbMain(map().getQualiSymbParam()))));
+            chartsCaptionToggle = toggle("Show caption", (s, e) => { map().getBarChartsParam().showCaption = chartsCaptionToggle.Checked; redraw(); });
+            groupCharts = group("Bar charts",
+                button("Colors", (s, e) => openBarCharts(BarChartsMain.ParameterSelector.COLORS)),
+                button("Size", (s, e) => openBarCharts(BarChartsMain.ParameterSelector.SIZE)),
+                chartsCaptionToggle);
+            portionsCaptionToggle = toggle("Show caption", (s, e) => { map().getPortionsParam().showCaption = portionsCaptionToggle.Checked; redraw(); });
+            groupPortions = group("Portions",
+                button("Colors", (s, e) => openPortions(PortionsMain.ParameterSelector.COLORS)),
+                button("Size", (s, e) => openPortions(PortionsMain.ParameterSelector.SIZE)),
+                portionsCaptionToggle);
+            setState(ETATS.NOMAP);
             this.Tabs.Add(tabMapinxl);
+        }
+
+        private RibbonGroup group(string label, params RibbonControl[] items)
+        {
+            RibbonGroup group = new RibbonGroup();
+            group.Label = label;
+            group.Items.AddRange(items);
+            tabMapinxl.Groups.Add(group);
+            return group;
+        }
+
+        private static RibbonButton button(string label, EventHandler<RibbonControlEventArgs> click)
+        {
+            RibbonButton button = new RibbonButton();
+            button.Label = label;
+            button.Click += click;
+            return button;
+        }
+
+        private static RibbonToggleButton toggle(string label, EventHandler<RibbonControlEventArgs> click)
+        {
+            RibbonToggleButton toggle = new RibbonToggleButton();
+            toggle.Label = label;
+            toggle.Click += click;
+            return toggle;
+        }
+
+        private static Map map()
+        {
+            return MapsManager.getInstance().activeMap;
         }
 
         /// <summary>
@@ -102,11 +189,124 @@ namespace MapInXL
         }
 
         /// <summary>
-        /// Shows the groups of the active map's kind.
+        /// Shows the groups of the active map's kind, with its parameters.
         /// </summary>
         public void setState(ETATS state)
         {
             _state = state;
+            groupQuantiFill.Visible = state == ETATS.QUANTIFILLFOCUS || state == ETATS.DUALQUANTIFOCUS || state == ETATS.DUALQUANTIQUALIFOCUS;
+            groupQuantiSymb.Visible = state == ETATS.QUANTISYMBFOCUS || state == ETATS.DUALQUANTIFOCUS;
+            groupPies.Visible = state == ETATS.PIESFOCUS;
+            groupQualiFill.Visible = state == ETATS.QUALIFILLFOCUS;
+            groupQualiSymb.Visible = state == ETATS.QUALISYMBFOCUS || state == ETATS.DUALQUANTIQUALIFOCUS;
+            groupCharts.Visible = state == ETATS.CHARTSFOCUS;
+            groupPortions.Visible = state == ETATS.PORTIONSFOCUS;
+            if (state != ETATS.NOMAP)
+            {
+                invalidateQuantiFillRibbon();
+                invalidateQuantiSymbRibbon();
+                invalidatePieChartsRibbon();
+                invalidateQualiFillRibbon();
+                invalidateBarChartsRibbon();
+                invalidatePortionsRibbon();
+            }
+        }
+
+        /// <summary>
+        /// Opens a parameter dialog on the active map's parameters; OK draws the map again with
+        /// them.
+        /// </summary>
+        private void open(ParamCanvas dialog)
+        {
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                map().invalidateMap(true);
+            }
+            dialog.Dispose();
+            setState(map().associatedState);
+        }
+
+        private void openQuantiFill(QuantiFillMain.ParameterSelector panel)
+        {
+            QuantiFillMain dialog = new QuantiFillMain(map().getQuantiFillParam());
+            dialog.selectedParameter = panel;
+            open(dialog);
+        }
+
+        private void openQuantiSymb(QuantiSymbMain.ParameterSelector panel)
+        {
+            QuantiSymbMain dialog = new QuantiSymbMain(map().getQuantiSymbParam());
+            dialog.selectedParameter = panel;
+            open(dialog);
+        }
+
+        private void openPieCharts(PieChartsMain.ParameterSelector panel)
+        {
+            PieChartsMain dialog = new PieChartsMain(map().getPieChartsParam());
+            dialog.selectedParameter = panel;
+            open(dialog);
+        }
+
+        private void openBarCharts(BarChartsMain.ParameterSelector panel)
+        {
+            BarChartsMain dialog = new BarChartsMain(map().getBarChartsParam());
+            dialog.selectedParameter = panel;
+            open(dialog);
+        }
+
+        private void openPortions(PortionsMain.ParameterSelector panel)
+        {
+            PortionsMain dialog = new PortionsMain(map().getPortionsParam());
+            dialog.selectedParameter = panel;
+            open(dialog);
+        }
+
+        /// <summary>
+        /// Draws the active map again once a group's toggle changed its parameters.
+        /// </summary>
+        private static void redraw()
+        {
+            map().invalidateMap(true);
+        }
+
+        /// <summary>
+        /// Each invalidate…Ribbon reads the active map's parameters of its kind back into the
+        /// kind's group.
+        /// </summary>
+        public void invalidateQuantiFillRibbon()
+        {
+            if (map() != null && map().getQuantiFillParam() != null)
+                quantiFillCaptionToggle.Checked = map().getQuantiFillParam().showCaption;
+        }
+
+        public void invalidateQuantiSymbRibbon()
+        {
+            if (map() != null && map().getQuantiSymbParam() != null)
+                quantiSymbCaptionToggle.Checked = map().getQuantiSymbParam().showCaption;
+        }
+
+        public void invalidatePieChartsRibbon()
+        {
+            if (map() != null && map().getPieChartsParam() != null)
+                piesCaptionToggle.Checked = map().getPieChartsParam().showCaption;
+        }
+
+        public void invalidateQualiFillRibbon()
+        {
+            if (map() != null && map().getQualiFillParam() != null)
+                qualiFillCaptionToggle.Checked = map().getQualiFillParam().showCaption;
+        }
+
+        public void invalidateBarChartsRibbon()
+        {
+            if (map() != null && map().getBarChartsParam() != null)
+                chartsCaptionToggle.Checked = map().getBarChartsParam().showCaption;
+        }
+
+        public void invalidatePortionsRibbon()
+        {
+            if (map() != null && map().getPortionsParam() != null)
+                portionsCaptionToggle.Checked = map().getPortionsParam().showCaption;
         }
 
         private void activateButton_Click(object sender, RibbonControlEventArgs e)

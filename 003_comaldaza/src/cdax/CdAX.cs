@@ -126,14 +126,15 @@ namespace com.aldaza.cdax
 		public static bool setParamPath(string path)
 		{
 			// This acts only once activated, and otherwise returns false. On success the symbol
-			// folder becomes path plus \symbols\. On failure symbolURI keeps its previous value.
+			// folder becomes path plus its symbols folder, ending with a separator. On failure
+			// symbolURI keeps its previous value.
 			short error = 0;
 			bool ret = true;
 			if (_licenceAX != null) {
 				_licenceAX.cd_setparam(path, ref error);
 				ret = (error == 0);
 				if (!ret) {
-					_symbolURI = path+ "\\symbols\\";
+					_symbolURI = System.IO.Path.Combine(path, "symbols") + System.IO.Path.DirectorySeparatorChar;
 				}
 			}
 			return !ret;

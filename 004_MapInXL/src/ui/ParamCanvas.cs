@@ -103,6 +103,13 @@ namespace MapInXL.ui
             }
         }
 
+		/// <summary>
+		/// Applies the statuses of a shown caption; each dialog with a caption gives its own.
+		/// </summary>
+		public virtual void showCaptionStatus()
+		{
+		}
+
 		public virtual void okBtn_Click(Object sender, EventArgs e){
 		}
 	

@@ -10,8 +10,6 @@ using MapInXL;
 using MapInXL.vo;
 using MapInXL.components;
 using Microsoft.Office.Interop.Excel;
-using MapInXL.controls;
-using MapInXL.settings;
 using com.aldaza.utils;
 
 namespace MapInXL.ui.BarCharts
@@ -277,6 +275,8 @@ namespace MapInXL.ui.BarCharts
             this.captionCtrl.captionSizeText.Text = this._param.captionSize.ToString();
 
             this.captionCtrl.captionPrecAutoBox.Checked = this._param.captionAutoPrec;
+            this.captionCtrl.captionPrecBefore.Value = this._param.captionPrecBefore;
+            this.captionCtrl.captionPrecAfter.Value = this._param.captionPrecAfter;
             this.captionCtrl.hasBorder.Checked = this._param.captionBorder;
 
             // NumericUpDown throws if columnNumber lies outside the box's Minimum..Maximum.
@@ -333,7 +333,7 @@ namespace MapInXL.ui.BarCharts
         /// Applied in order: showCaption enables all caption controls, then autoSize and
         /// fixedPrecision disable the size and precision fields they cover.
         /// </summary>
-        public void showCaptionStatus()
+        public override void showCaptionStatus()
         {
             this.setStatus("showCaption");
             if (this.captionCtrl.captionAutoSizeBox.Checked)

@@ -117,11 +117,10 @@ namespace MapInXL.ui.PieCharts
         /// <param name="e"></param>
         private void showCaptionBox_CheckedChanged(object sender, EventArgs e)
         {
-            // When checked, the parent is cast to PieChartsMain, so a parent of any other type
-            // throws here.
+            // When checked, the parent applies its own shown-caption statuses.
             if (showCaptionBox.Checked)
             {
-                ((PieCharts.PieChartsMain)mainWindow).showCaptionStatus();
+                mainWindow.showCaptionStatus();
             }
             else
             {   

@@ -174,6 +174,8 @@ namespace MapInXL.ui.PieCharts {
             this.captionCtrl.captionAutoSizeBox.Checked = _param.captionAutoSize;
             this.captionCtrl.captionSizeText.Text = _param.captionSize.ToString();
             this.captionCtrl.captionPrecAutoBox.Checked = _param.captionAutoPrec;
+            this.captionCtrl.captionPrecBefore.Value = _param.captionPrecBefore;
+            this.captionCtrl.captionPrecAfter.Value = _param.captionPrecAfter;
             this.captionCtrl.captionStepsValues = _param.captionStepsValues;
             this.captionCtrl.captionStepCount = _param.captionSteps;
             this.captionCtrl.autoStep = _param.autoStep;
@@ -223,7 +225,7 @@ namespace MapInXL.ui.PieCharts {
         /// Order matters: "showCaption" enables every caption control, then the auto size and fixed
         /// precision statuses disable those their checkboxes make unused.
         /// </summary>
-        public void showCaptionStatus() {
+        public override void showCaptionStatus() {
             this.setStatus("showCaption");
             if (this.captionCtrl.captionAutoSizeBox.Checked) {
                 this.setStatus("autoSize");

@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using MapInXL.vo;
+using Caption = MapInXL.ui.PieCharts.Caption;
+using SectorsSize = MapInXL.ui.QuantiSymb.QuantiSymbSize;
 
 #endregion
 
@@ -250,7 +252,7 @@ namespace MapInXL.ui.Portions
 
 
 
-        public void showCaptionStatus()
+        public override void showCaptionStatus()
         {
             this.setStatus("showCaption");
             if (this.captionCtrl.captionAutoSizeBox.Checked)

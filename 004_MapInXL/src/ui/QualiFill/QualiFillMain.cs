@@ -2,23 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using com.aldaza.excel;
-using com.aldaza.olex.controls;
-using com.aldaza.olex.vo;
 using com.aldaza.controls;
-using com.aldaza.loader;
-
-using com.aldaza.business.theme.quali;
-using com.aldaza.service;
-using com.aldaza.util;
-using com.aldaza.ui;
-using com.aldaza.olex.logo;
 
 using MapInXL.vo;
-using MapInXL.ui.Common;
-using MapInXL.ui.Common.Thumbnail;
-using MapInXL.util;
-using MapInXL.exception;
 using office = Microsoft.Office.Core;
 using XL = Microsoft.Office.Interop.Excel;
 
@@ -240,7 +226,7 @@ namespace MapInXL.ui.QualiFill
 			this.addStatus(userSizeStatus);
 		}        
         
-        public void showCaptionStatus() 
+        public override void showCaptionStatus() 
         {
             setStatus("showCaption");
             if(captionCtrl.captionAutoSizeBox.Checked)

@@ -20,8 +20,7 @@ namespace MapInXL.ui.QuantiFill
 	public partial class Caption : UserControl
 	{
 		/// <summary>
-		/// Passed to the base class type, but the show-caption handler casts it to QuantiFillMain,
-		/// so the parent must actually be one.
+		/// The dialog holding the caption, which applies the statuses the caption asks for.
 		/// </summary>
 		private ParamCanvas mainWindow;
 
@@ -47,7 +46,7 @@ namespace MapInXL.ui.QuantiFill
 			// names are ignored.
 			if(showCaptionBox.Checked)
 			{
-                ((QuantiFillMain)mainWindow).showCaptionStatus();
+                mainWindow.showCaptionStatus();
 			} else {
 				mainWindow.setStatus("hideCaption");
 			}

@@ -1,7 +1,7 @@
 using System;
 
 using System.Windows;
-using MapInXL.core;
+using Caption = MapInXL.ui.QuantiFill.Caption;
 
 namespace MapInXL.ui.QuantiSymb
 {
@@ -67,6 +67,7 @@ namespace MapInXL.ui.QuantiSymb
             addPanel("Symbol", symbolsCtrl);
 
             captionCtrl = new Caption(this);
+            captionCtrl.captionPresentationLabel.Visible = false;
             addPanel("Caption", captionCtrl);
 
             // This must run before loadParam, because loadParam switches states by name
@@ -300,7 +301,7 @@ namespace MapInXL.ui.QuantiSymb
         /// The sub-states are applied after "showCaption", so their disables win over its enables.
         /// With auto size checked, the size box ends up disabled.
         /// </summary>
-        public void showCaptionStatus()
+        public override void showCaptionStatus()
         {
             setStatus("showCaption");
 
