@@ -23,50 +23,29 @@ namespace MapInXL.vo
 
         private BarChartsParam _barChartsParam;
 
-        public BarChartsMap(Selection sel, BarChartsParam chartsParam, GlobalParam globalParam)
+        public BarChartsMap(Selection sel, BarChartsParam param, GlobalParam globalParam)
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.CHARTSFOCUS;
+            _captionsList.Add(new CaptionModule(_chartsModName));
+            CaptionModule.addLocalEnName(_chartsModName, "Bar charts");
+            _barChartsParam = param;
+            configure(param == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(_chartsModName));
-                    CaptionModule.addLocalEnName(_chartsModName, "Bar charts");
-
-                    if (!setMapFiles() || !setDataFiles(false) || !_mapAX.reinforceBarChart(_chartsModName))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (chartsParam == null)
-                    {
-                        // First run: one bar a series, named by its header, coloured by the
-                        // engine's palette in turn.
-                        _barChartsParam = new BarChartsParam();
-                        initParam();
-                        List<Color> palette = _barChartsParam.colors;
-                        _barChartsParam.qualities = new List<string>(_selection.dataFiles.numDataHeaders);
-                        _barChartsParam.colors = new List<Color>();
-                        for (int i = 0; i < _barChartsParam.qualities.Count; i++)
-                        {
-                            _barChartsParam.colors.Add(palette[i % palette.Count]);
-                        }
-                        invalidateMap(false);
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        initParam();
-                    }
-                    else
-                    {
-                        _barChartsParam = chartsParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// One per series, named by its header and coloured by the engine's palette in turn.
+        /// </summary>
+        protected override void firstRun()
+        {
+            BarChartsParam param = new BarChartsParam();
+            readParam(param);
+            param.qualities = new List<string>(_selection.dataFiles.numDataHeaders);
+            param.colors = cycle(param.colors, param.qualities.Count);
+            writeParam(param);
+            executeOnly();
+            readParam(param);
+            _barChartsParam = param;
         }
 
         public override BarChartsParam getBarChartsParam()
@@ -82,15 +61,7 @@ namespace MapInXL.vo
             bool hasError = false;
             if (_selection.dataFiles != null)
             {
-                int count = _selection.dataFiles.numDataFiles.Count;
-                if (count == 0 || count > SERIES_MAX)
-                    throw new Exception("Bar charts take 1 to " + SERIES_MAX + " series");
-                for (int i = 0; i < SERIES_MAX && !hasError; i++)
-                {
-                    hasError = !linkData(chartsDataModName + (i + 1), i < count ? _selection.dataFiles.numDataFiles[i] : null);
-                }
-                if (!hasError)
-                    hasError = !_mapAX.setValue(_chartsModName, "series_nb", count.ToString());
+                hasError = !linkSeries(chartsDataModName, SERIES_MAX, _chartsModName) || !_mapAX.reinforceBarChart(_chartsModName);
                 if (!hasError && execute)
                 {
                     this.execute();
@@ -106,7 +77,11 @@ namespace MapInXL.vo
         /// </summary>
         public void initParam()
         {
-            BarChartsParam p = _barChartsParam;
+            readParam(_barChartsParam);
+        }
+
+        private void readParam(BarChartsParam p)
+        {
             List<string> names;
             bool isAuto;
             _mapAX.getPalColors(_chartsModName, out p.colors, out isAuto);
@@ -134,24 +109,7 @@ namespace MapInXL.vo
             ExcelEventManager.getInstance().app.Cursor = XlMousePointer.xlWait;
             if (_mcontrol != null)
             {
-                BarChartsParam p = _barChartsParam;
-                _mapAX.setPalColors(_chartsModName, p.Colors, false);
-                _mapAX.setStringList(_chartsModName, "strings", p.qualities);
-                writeBool(_mapAX, _chartsModName, "is_auto_size", p.autoSize);
-                _mapAX.setValue(_chartsModName, "bar_height", p.height.ToString());
-                _mapAX.setValue(_chartsModName, "bar_width", p.width.ToString());
-                _mapAX.setValue(_chartsModName, "value", p.value.ToString());
-                writeBool(_mapAX, _chartsModName, "prj_show_caption", p.showCaption);
-                _mapAX.setValue(_chartsModName, "prop_title", p.captionPropTitle);
-                _mapAX.setValue(_chartsModName, "quali_title", p.captionQualiTitle);
-                _mapAX.setValue(_chartsModName, "caption_font", Param.getCdStringFont(p.captionFont));
-                writeBool(_mapAX, _chartsModName, "caption_auto_height", p.captionAutoSize);
-                _mapAX.setValue(_chartsModName, "caption_height", p.captionSize.ToString());
-                writeBool(_mapAX, _chartsModName, "is_prec_auto", p.captionAutoPrec);
-                _mapAX.setValue(_chartsModName, "prj_precision_before", p.captionPrecBefore.ToString());
-                _mapAX.setValue(_chartsModName, "prj_precision_after", p.captionPrecAfter.ToString());
-                writeBool(_mapAX, _chartsModName, "has_back_square", p.captionBorder);
-                _mapAX.setValue(_chartsModName, "col_nb", p.columnNumber.ToString());
+                writeParam(_barChartsParam);
                 if (execute)
                 {
                     this.execute();
@@ -159,6 +117,27 @@ namespace MapInXL.vo
                 }
             }
             ExcelEventManager.getInstance().app.Cursor = XlMousePointer.xlDefault;
+        }
+
+        private void writeParam(BarChartsParam p)
+        {
+            _mapAX.setPalColors(_chartsModName, p.Colors, false);
+            _mapAX.setStringList(_chartsModName, "strings", p.qualities);
+            writeBool(_mapAX, _chartsModName, "is_auto_size", p.autoSize);
+            _mapAX.setValue(_chartsModName, "bar_height", p.height.ToString());
+            _mapAX.setValue(_chartsModName, "bar_width", p.width.ToString());
+            _mapAX.setValue(_chartsModName, "value", p.value.ToString());
+            writeBool(_mapAX, _chartsModName, "prj_show_caption", p.showCaption);
+            _mapAX.setValue(_chartsModName, "prop_title", p.captionPropTitle);
+            _mapAX.setValue(_chartsModName, "quali_title", p.captionQualiTitle);
+            _mapAX.setValue(_chartsModName, "caption_font", Param.getCdStringFont(p.captionFont));
+            writeBool(_mapAX, _chartsModName, "caption_auto_height", p.captionAutoSize);
+            _mapAX.setValue(_chartsModName, "caption_height", p.captionSize.ToString());
+            writeBool(_mapAX, _chartsModName, "is_prec_auto", p.captionAutoPrec);
+            _mapAX.setValue(_chartsModName, "prj_precision_before", p.captionPrecBefore.ToString());
+            _mapAX.setValue(_chartsModName, "prj_precision_after", p.captionPrecAfter.ToString());
+            writeBool(_mapAX, _chartsModName, "has_back_square", p.captionBorder);
+            _mapAX.setValue(_chartsModName, "col_nb", p.columnNumber.ToString());
         }
 
         #region Serialization Utility

@@ -194,6 +194,78 @@ namespace MapInXL.vo
         #region Engine helpers
 
         /// <summary>
+        /// Configures the map once its diagram loaded: links the map and data files, then on a
+        /// first run (no saved parameters) lets firstRun take the engine's own, or else writes the
+        /// saved ones into the engine. An error is told to the user, and a first run that fails
+        /// leaves the map without parameters.
+        /// </summary>
+        protected void configure(bool first)
+        {
+            if (_mcontrol != null)
+            {
+                try
+                {
+                    if (!setMapFiles() || !setDataFiles(false))
+                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
+                    if (first)
+                        firstRun();
+                    else
+                        invalidateMap(false);
+                }
+                catch (Exception e)
+                {
+                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Makes the parameters of a new map from the engine's; they are set only once complete.
+        /// </summary>
+        protected virtual void firstRun()
+        {
+        }
+
+        /// <summary>
+        /// Links the data module of each numeric series (dataModPrefix followed by 1 to max) and
+        /// unlinks the others; modName counts them in series_nb.
+        /// </summary>
+        protected bool linkSeries(string dataModPrefix, int max, string modName)
+        {
+            bool hasError = false;
+            int count = _selection.dataFiles.numDataFiles.Count;
+            if (count == 0 || count > max)
+                throw new Exception(GetType().Name + " takes 1 to " + max + " series");
+            for (int i = 0; i < max && !hasError; i++)
+            {
+                hasError = !linkData(dataModPrefix + (i + 1), i < count ? _selection.dataFiles.numDataFiles[i] : null);
+            }
+            return !hasError && _mapAX.setValue(modName, "series_nb", count.ToString());
+        }
+
+        /// <summary>
+        /// count colours taken from the palette in turn.
+        /// </summary>
+        protected static List<System.Drawing.Color> cycle(List<System.Drawing.Color> palette, int count)
+        {
+            List<System.Drawing.Color> colors = new List<System.Drawing.Color>();
+            for (int i = 0; i < count; i++)
+            {
+                colors.Add(palette[i % palette.Count]);
+            }
+            return colors;
+        }
+
+        /// <summary>
+        /// Executes the diagram without drawing it.
+        /// </summary>
+        protected void executeOnly()
+        {
+            short error = 0;
+            _mapAX.cdax.cd_execute(ref error);
+        }
+
+        /// <summary>
         /// Points the map modules at the geography's files: the user's files for a custom map,
         /// the built-in map's temporary files otherwise.
         /// </summary>

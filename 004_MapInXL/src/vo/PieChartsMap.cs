@@ -23,50 +23,29 @@ namespace MapInXL.vo
 
         private PieChartsParam _pieChartsParam;
 
-        public PieChartsMap(Selection sel, PieChartsParam piesParam, GlobalParam globalParam)
+        public PieChartsMap(Selection sel, PieChartsParam param, GlobalParam globalParam)
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.PIESFOCUS;
+            _captionsList.Add(new CaptionModule(_piesModName));
+            CaptionModule.addLocalEnName(_piesModName, "Pie charts");
+            _pieChartsParam = param;
+            configure(param == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(_piesModName));
-                    CaptionModule.addLocalEnName(_piesModName, "Pie charts");
-
-                    if (!setMapFiles() || !setDataFiles(false) || !_mapAX.reinforcePies(_piesModName))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (piesParam == null)
-                    {
-                        // First run: one slice a series, named by its header, coloured by the
-                        // engine's palette in turn.
-                        _pieChartsParam = new PieChartsParam();
-                        initParam();
-                        List<Color> palette = _pieChartsParam.colors;
-                        _pieChartsParam.dataNames = new List<string>(_selection.dataFiles.numDataHeaders);
-                        _pieChartsParam.colors = new List<Color>();
-                        for (int i = 0; i < _pieChartsParam.dataNames.Count; i++)
-                        {
-                            _pieChartsParam.colors.Add(palette[i % palette.Count]);
-                        }
-                        invalidateMap(false);
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        initParam();
-                    }
-                    else
-                    {
-                        _pieChartsParam = piesParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// One per series, named by its header and coloured by the engine's palette in turn.
+        /// </summary>
+        protected override void firstRun()
+        {
+            PieChartsParam param = new PieChartsParam();
+            readParam(param);
+            param.dataNames = new List<string>(_selection.dataFiles.numDataHeaders);
+            param.colors = cycle(param.colors, param.dataNames.Count);
+            writeParam(param);
+            executeOnly();
+            readParam(param);
+            _pieChartsParam = param;
         }
 
         public override PieChartsParam getPieChartsParam()
@@ -82,15 +61,7 @@ namespace MapInXL.vo
             bool hasError = false;
             if (_selection.dataFiles != null)
             {
-                int count = _selection.dataFiles.numDataFiles.Count;
-                if (count == 0 || count > SERIES_MAX)
-                    throw new Exception("Pie charts take 1 to " + SERIES_MAX + " series");
-                for (int i = 0; i < SERIES_MAX && !hasError; i++)
-                {
-                    hasError = !linkData(piesDataModName + (i + 1), i < count ? _selection.dataFiles.numDataFiles[i] : null);
-                }
-                if (!hasError)
-                    hasError = !_mapAX.setValue(_piesModName, "series_nb", count.ToString());
+                hasError = !linkSeries(piesDataModName, SERIES_MAX, _piesModName) || !_mapAX.reinforcePies(_piesModName);
                 if (!hasError && execute)
                 {
                     this.execute();
@@ -106,7 +77,11 @@ namespace MapInXL.vo
         /// </summary>
         public void initParam()
         {
-            PieChartsParam p = _pieChartsParam;
+            readParam(_pieChartsParam);
+        }
+
+        private void readParam(PieChartsParam p)
+        {
             List<string> names;
             bool isAuto;
             _mapAX.getPalColors(_piesModName, out p.colors, out isAuto);
@@ -138,27 +113,7 @@ namespace MapInXL.vo
             ExcelEventManager.getInstance().app.Cursor = XlMousePointer.xlWait;
             if (_mcontrol != null)
             {
-                PieChartsParam p = _pieChartsParam;
-                _mapAX.setPalColors(_piesModName, p.colors, false);
-                _mapAX.setStringList(_piesModName, "strings", p.dataNames);
-                writeBool(_mapAX, _piesModName, "is_proportional", p.proportional);
-                writeBool(_mapAX, _piesModName, "is_auto_size", p.autoSize);
-                _mapAX.setValue(_piesModName, "start_angle", p.angle.ToString());
-                _mapAX.setValue(_piesModName, "value", p.value.ToString());
-                _mapAX.setValue(_piesModName, "max_size", p.size.ToString());
-                writeBool(_mapAX, _piesModName, "prj_show_caption", p.showCaption);
-                _mapAX.setValue(_piesModName, "prop_title", p.captionPropTitle);
-                _mapAX.setValue(_piesModName, "quali_title", p.captionQualiTitle);
-                _mapAX.setValue(_piesModName, "caption_font", Param.getCdStringFont(p.captionFont));
-                writeBool(_mapAX, _piesModName, "caption_auto_height", p.captionAutoSize);
-                _mapAX.setValue(_piesModName, "caption_height", p.captionSize.ToString());
-                writeBool(_mapAX, _piesModName, "is_prec_auto", p.captionAutoPrec);
-                _mapAX.setValue(_piesModName, "prj_precision_before", p.captionPrecBefore.ToString());
-                _mapAX.setValue(_piesModName, "prj_precision_after", p.captionPrecAfter.ToString());
-                writeDoubles(_mapAX, _piesModName, "caption_steps", p.captionStepsValues);
-                writeBool(_mapAX, _piesModName, "is_auto_steps", p.autoStep);
-                writeBool(_mapAX, _piesModName, "has_back_square", p.captionBorder);
-                _mapAX.setValue(_piesModName, "col_nb", p.columnNumber.ToString());
+                writeParam(_pieChartsParam);
                 if (execute)
                 {
                     this.execute();
@@ -166,6 +121,30 @@ namespace MapInXL.vo
                 }
             }
             ExcelEventManager.getInstance().app.Cursor = XlMousePointer.xlDefault;
+        }
+
+        private void writeParam(PieChartsParam p)
+        {
+            _mapAX.setPalColors(_piesModName, p.colors, false);
+            _mapAX.setStringList(_piesModName, "strings", p.dataNames);
+            writeBool(_mapAX, _piesModName, "is_proportional", p.proportional);
+            writeBool(_mapAX, _piesModName, "is_auto_size", p.autoSize);
+            _mapAX.setValue(_piesModName, "start_angle", p.angle.ToString());
+            _mapAX.setValue(_piesModName, "value", p.value.ToString());
+            _mapAX.setValue(_piesModName, "max_size", p.size.ToString());
+            writeBool(_mapAX, _piesModName, "prj_show_caption", p.showCaption);
+            _mapAX.setValue(_piesModName, "prop_title", p.captionPropTitle);
+            _mapAX.setValue(_piesModName, "quali_title", p.captionQualiTitle);
+            _mapAX.setValue(_piesModName, "caption_font", Param.getCdStringFont(p.captionFont));
+            writeBool(_mapAX, _piesModName, "caption_auto_height", p.captionAutoSize);
+            _mapAX.setValue(_piesModName, "caption_height", p.captionSize.ToString());
+            writeBool(_mapAX, _piesModName, "is_prec_auto", p.captionAutoPrec);
+            _mapAX.setValue(_piesModName, "prj_precision_before", p.captionPrecBefore.ToString());
+            _mapAX.setValue(_piesModName, "prj_precision_after", p.captionPrecAfter.ToString());
+            writeDoubles(_mapAX, _piesModName, "caption_steps", p.captionStepsValues);
+            writeBool(_mapAX, _piesModName, "is_auto_steps", p.autoStep);
+            writeBool(_mapAX, _piesModName, "has_back_square", p.captionBorder);
+            _mapAX.setValue(_piesModName, "col_nb", p.columnNumber.ToString());
         }
 
         #region Serialization Utility

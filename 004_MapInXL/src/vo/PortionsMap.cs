@@ -24,38 +24,22 @@ namespace MapInXL.vo
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.PORTIONSFOCUS;
+            _captionsList.Add(new CaptionModule(_sectorsModName));
+            CaptionModule.addLocalEnName(_sectorsModName, "Portions");
+            _portionsParam = portionsParam;
+            configure(portionsParam == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(_sectorsModName));
-                    CaptionModule.addLocalEnName(_sectorsModName, "Portions");
-
-                    if (!setMapFiles() || !setDataFiles(false) || !_mapAX.reinforceSectors(_sectorsModName))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (portionsParam == null)
-                    {
-                        // First run: the two portions are named by their headers.
-                        _portionsParam = new PortionsParam();
-                        _portionsParam.dataNames = new List<string>(_selection.dataFiles.numDataHeaders);
-                        _mapAX.setStringList(_sectorsModName, "strings", _portionsParam.dataNames);
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        initParam();
-                    }
-                    else
-                    {
-                        _portionsParam = portionsParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// The two portions are named by their headers; the rest is the engine's defaults.
+        /// </summary>
+        protected override void firstRun()
+        {
+            _mapAX.setStringList(_sectorsModName, "strings", _selection.dataFiles.numDataHeaders);
+            executeOnly();
+            PortionsParam param = new PortionsParam();
+            readParam(param);
+            _portionsParam = param;
         }
 
         public override PortionsParam getPortionsParam()
@@ -70,7 +54,8 @@ namespace MapInXL.vo
             {
                 hasError = _selection.dataFiles.portionNumData1File == null || _selection.dataFiles.portionNumData2File == null
                     || !linkData(portionData1ModName, _selection.dataFiles.portionNumData1File)
-                    || !linkData(portionData2ModName, _selection.dataFiles.portionNumData2File);
+                    || !linkData(portionData2ModName, _selection.dataFiles.portionNumData2File)
+                    || !_mapAX.reinforceSectors(_sectorsModName);
                 if (!hasError && execute)
                 {
                     this.execute();
@@ -86,7 +71,11 @@ namespace MapInXL.vo
         /// </summary>
         public void initParam()
         {
-            PortionsParam p = _portionsParam;
+            readParam(_portionsParam);
+        }
+
+        private void readParam(PortionsParam p)
+        {
             List<Color> colors;
             List<string> names;
             bool isAuto;

@@ -24,45 +24,25 @@ namespace MapInXL.vo
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.QUALIFILLFOCUS;
+            _captionsList.Add(new CaptionModule(_fillQualModName));
+            CaptionModule.addLocalEnName(_fillQualModName, "Qualitative filling");
+            _qualiFillParam = fillParam;
+            configure(fillParam == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(_fillQualModName));
-                    CaptionModule.addLocalEnName(_fillQualModName, "Qualitative filling");
-
-                    if (!setMapFiles() || !setDataFiles(false))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (fillParam == null)
-                    {
-                        // First run: the qualities of the data take the engine's colours in turn.
-                        _qualiFillParam = new QualiFillParam();
-                        initParam();
-                        List<Color> palette = _qualiFillParam.Colors;
-                        _qualiFillParam.qualities = distinctValues(_selection.dataFiles.fillQualDataFile);
-                        _qualiFillParam.colors = new List<Color>();
-                        for (int i = 0; i < _qualiFillParam.qualities.Count; i++)
-                        {
-                            _qualiFillParam.colors.Add(palette[i % palette.Count]);
-                        }
-                        invalidateMap(false);
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        initParam();
-                    }
-                    else
-                    {
-                        _qualiFillParam = fillParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// The qualities of the data take the engine's colours in turn.
+        /// </summary>
+        protected override void firstRun()
+        {
+            QualiFillParam param = new QualiFillParam();
+            readParam(param);
+            param.qualities = distinctValues(_selection.dataFiles.fillQualDataFile);
+            param.colors = cycle(param.Colors, param.qualities.Count);
+            writeParam(param);
+            executeOnly();
+            readParam(param);
+            _qualiFillParam = param;
         }
 
         public override QualiFillParam getQualiFillParam()
@@ -91,7 +71,11 @@ namespace MapInXL.vo
         /// </summary>
         public void initParam()
         {
-            QualiFillParam p = _qualiFillParam;
+            readParam(_qualiFillParam);
+        }
+
+        private void readParam(QualiFillParam p)
+        {
             List<string> qualities;
             bool isAuto;
             if (_mapAX.getStringList(_fillQualModName, "qualities", out qualities))
@@ -111,16 +95,7 @@ namespace MapInXL.vo
             ExcelEventManager.getInstance().app.Cursor = XlMousePointer.xlWait;
             if (_mcontrol != null)
             {
-                QualiFillParam p = _qualiFillParam;
-                _mapAX.setStringList(_fillQualModName, "qualities", p.qualities);
-                _mapAX.setPalColors(_fillQualModName, p.Colors, false);
-                writeBool(_mapAX, _fillQualModName, "prj_show_caption", p.showCaption);
-                _mapAX.setValue(_fillQualModName, "prj_title_string", p.captionTitle);
-                _mapAX.setValue(_fillQualModName, "caption_font", Param.getCdStringFont(p.captionFont));
-                _mapAX.setValue(_fillQualModName, "caption_height", p.captionSize.ToString());
-                writeBool(_mapAX, _fillQualModName, "caption_auto_height", p.captionAutoSize);
-                writeBool(_mapAX, _fillQualModName, "has_back_square", p.captionBorder);
-                _mapAX.setValue(_fillQualModName, "col_nb", p.columnNumber.ToString());
+                writeParam(_qualiFillParam);
                 if (execute)
                 {
                     this.execute();
@@ -128,6 +103,19 @@ namespace MapInXL.vo
                 }
             }
             ExcelEventManager.getInstance().app.Cursor = XlMousePointer.xlDefault;
+        }
+
+        private void writeParam(QualiFillParam p)
+        {
+            _mapAX.setStringList(_fillQualModName, "qualities", p.qualities);
+            _mapAX.setPalColors(_fillQualModName, p.Colors, false);
+            writeBool(_mapAX, _fillQualModName, "prj_show_caption", p.showCaption);
+            _mapAX.setValue(_fillQualModName, "prj_title_string", p.captionTitle);
+            _mapAX.setValue(_fillQualModName, "caption_font", Param.getCdStringFont(p.captionFont));
+            _mapAX.setValue(_fillQualModName, "caption_height", p.captionSize.ToString());
+            writeBool(_mapAX, _fillQualModName, "caption_auto_height", p.captionAutoSize);
+            writeBool(_mapAX, _fillQualModName, "has_back_square", p.captionBorder);
+            _mapAX.setValue(_fillQualModName, "col_nb", p.columnNumber.ToString());
         }
 
         #region Serialization Utility

@@ -25,38 +25,22 @@ namespace MapInXL.vo
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.QUALISYMBFOCUS;
+            _captionsList.Add(new CaptionModule(symbQualModName));
+            CaptionModule.addLocalEnName(symbQualModName, "Qualitative symbols");
+            _qualiSymbParam = symbParam;
+            configure(symbParam == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(symbQualModName));
-                    CaptionModule.addLocalEnName(symbQualModName, "Qualitative symbols");
-
-                    if (!setMapFiles() || !setDataFiles(false))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (symbParam == null)
-                    {
-                        // First run: the qualities of the data take the engine's colours and
-                        // symbols in turn.
-                        _qualiSymbParam = qualitiesOf(_mapAX, _selection.dataFiles.symbQualDataFile);
-                        writeParam(_mapAX, _qualiSymbParam);
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        readParam(_mapAX, _qualiSymbParam);
-                    }
-                    else
-                    {
-                        _qualiSymbParam = symbParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// The qualities of the data take the engine's colours and symbols in turn.
+        /// </summary>
+        protected override void firstRun()
+        {
+            QualiSymbParam param = qualitiesOf(_mapAX, _selection.dataFiles.symbQualDataFile);
+            writeParam(_mapAX, param);
+            executeOnly();
+            readParam(_mapAX, param);
+            _qualiSymbParam = param;
         }
 
         public override QualiSymbParam getQualiSymbParam()
@@ -93,10 +77,10 @@ namespace MapInXL.vo
             {
                 int i = p.qualities.Count;
                 p.qualities.Add(quality);
-                p.colors.Add(palette.colors[i % palette.colors.Count]);
                 p.symbols.Add(palette.symbols[i % palette.symbols.Count]);
                 p.symbolURIs.Add("");
             }
+            p.colors = cycle(palette.colors, p.qualities.Count);
             return p;
         }
 

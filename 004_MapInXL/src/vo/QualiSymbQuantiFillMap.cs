@@ -20,40 +20,29 @@ namespace MapInXL.vo
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.DUALQUANTIQUALIFOCUS;
+            _captionsList.Add(new CaptionModule(QualiSymbMap.symbQualModName));
+            CaptionModule.addLocalEnName(QualiSymbMap.symbQualModName, "Qualitative symbols");
+            _captionsList.Add(new CaptionModule(QuantiFillMap.fillNumModName));
+            CaptionModule.addLocalEnName(QuantiFillMap.fillNumModName, "Quantitative filling");
+            _qualiSymbParam = symbParam;
+            _quantiFillParam = fillParam;
+            configure(fillParam == null && symbParam == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(QualiSymbMap.symbQualModName));
-                    CaptionModule.addLocalEnName(QualiSymbMap.symbQualModName, "Qualitative symbols");
-                    _captionsList.Add(new CaptionModule(QuantiFillMap.fillNumModName));
-                    CaptionModule.addLocalEnName(QuantiFillMap.fillNumModName, "Quantitative filling");
-
-                    if (!setMapFiles() || !setDataFiles(false))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (fillParam == null && symbParam == null)
-                    {
-                        _qualiSymbParam = QualiSymbMap.qualitiesOf(_mapAX, _selection.dataFiles.symbQualDataFile);
-                        QualiSymbMap.writeParam(_mapAX, _qualiSymbParam);
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        _quantiFillParam = new QuantiFillParam();
-                        initParam();
-                    }
-                    else
-                    {
-                        _qualiSymbParam = symbParam;
-                        _quantiFillParam = fillParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// The qualities take the engine's colours and symbols in turn, and the filling its
+        /// defaults.
+        /// </summary>
+        protected override void firstRun()
+        {
+            QualiSymbParam symbols = QualiSymbMap.qualitiesOf(_mapAX, _selection.dataFiles.symbQualDataFile);
+            QualiSymbMap.writeParam(_mapAX, symbols);
+            executeOnly();
+            QuantiFillParam fill = new QuantiFillParam();
+            QuantiFillMap.readParam(_mapAX, fill);
+            QualiSymbMap.readParam(_mapAX, symbols);
+            _quantiFillParam = fill;
+            _qualiSymbParam = symbols;
         }
 
         public override QuantiFillParam getQuantiFillParam()

@@ -23,36 +23,21 @@ namespace MapInXL.vo
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.QUANTIFILLFOCUS;
+            _captionsList.Add(new CaptionModule(fillNumModName));
+            CaptionModule.addLocalEnName(fillNumModName, "Quantitative filling");
+            _quantiFillParam = fillParam;
+            configure(fillParam == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(fillNumModName));
-                    CaptionModule.addLocalEnName(fillNumModName, "Quantitative filling");
-
-                    if (!setMapFiles() || !setDataFiles(false))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (fillParam == null)
-                    {
-                        // First run: the engine's defaults become the parameters.
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        _quantiFillParam = new QuantiFillParam();
-                        readParam(_mapAX, _quantiFillParam);
-                    }
-                    else
-                    {
-                        _quantiFillParam = fillParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// The engine's defaults become the parameters.
+        /// </summary>
+        protected override void firstRun()
+        {
+            executeOnly();
+            QuantiFillParam param = new QuantiFillParam();
+            readParam(_mapAX, param);
+            _quantiFillParam = param;
         }
 
         public override QuantiFillParam getQuantiFillParam()

@@ -24,35 +24,21 @@ namespace MapInXL.vo
             : base(sel, _diagName, globalParam)
         {
             associatedState = RibbonMapinxl.ETATS.QUANTISYMBFOCUS;
+            _captionsList.Add(new CaptionModule(_symbNumModName));
+            CaptionModule.addLocalEnName(_symbNumModName, "Quantitative symbols");
+            _quantiSymbParam = symbParam;
+            configure(symbParam == null);
+        }
 
-            if (_mcontrol != null)
-            {
-                try
-                {
-                    _captionsList.Add(new CaptionModule(_symbNumModName));
-                    CaptionModule.addLocalEnName(_symbNumModName, "Quantitative symbols");
-
-                    if (!setMapFiles() || !setDataFiles(false))
-                        throw new Exception(GetType().ToString() + " : diagram configuration failed");
-
-                    if (symbParam == null)
-                    {
-                        short error = 0;
-                        _mapAX.cdax.cd_execute(ref error);
-                        _quantiSymbParam = new QuantiSymbParam();
-                        initParam();
-                    }
-                    else
-                    {
-                        _quantiSymbParam = symbParam;
-                        invalidateMap(false);
-                    }
-                }
-                catch (Exception e)
-                {
-                    ExceptionManager.catchManager(e, ExceptionManager.eType.DIAG_CONFIGURATION_ERROR);
-                }
-            }
+        /// <summary>
+        /// The engine's defaults become the parameters.
+        /// </summary>
+        protected override void firstRun()
+        {
+            executeOnly();
+            QuantiSymbParam param = new QuantiSymbParam();
+            readParam(param);
+            _quantiSymbParam = param;
         }
 
         public override QuantiSymbParam getQuantiSymbParam()
@@ -81,7 +67,11 @@ namespace MapInXL.vo
         /// </summary>
         public void initParam()
         {
-            QuantiSymbParam p = _quantiSymbParam;
+            readParam(_quantiSymbParam);
+        }
+
+        private void readParam(QuantiSymbParam p)
+        {
             string val;
             List<Color> cols;
             bool discret;

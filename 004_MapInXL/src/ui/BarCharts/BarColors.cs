@@ -6,7 +6,7 @@ using com.aldaza.controls;
 namespace MapInXL.ui.BarCharts
 {
     /// <summary>
-    /// The colour of each bar, one row per data series.
+    /// The colour of each data series (the bars, or the slices of the pies), one row a series.
     /// </summary>
     public class BarColors : UserControl
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MapInXL.vo;
 using com.aldaza.controls;
+using PieColors = MapInXL.ui.BarCharts.BarColors;
 
 namespace MapInXL.ui.PieCharts {
     class PieChartsMain : ParamCanvas {
