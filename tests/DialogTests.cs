@@ -95,6 +95,22 @@ namespace MapInXL.Tests
         }
 
         [Fact]
+        public void fillingPalettesColourTheQualities()
+        {
+            QualiFillMain dialog = new QualiFillMain(make(TypeScenario.FILL_QUAL).getQualiFillParam());
+            FillColors colors = Dialogs.field<FillColors>(dialog, "colorsCtrl");
+
+            colors.paletteBox.SelectedIndex = 0;
+            Assert.Equal(new[] { System.Drawing.Color.FromArgb(229, 229, 229).ToArgb(), System.Drawing.Color.FromArgb(0, 0, 0).ToArgb() },
+                colors.qualities.ConvertAll(q => q.color.ToArgb()).ToArray());
+
+            dialog.selectCustomPalette(new List<System.Drawing.Color> { System.Drawing.Color.Red, System.Drawing.Color.Blue });
+            Assert.Equal(7, colors.paletteBox.SelectedIndex);
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), colors.qualities[1].color.ToArgb());
+            Assert.Equal("Blue", colors.qualities[1].name);
+        }
+
+        [Fact]
         public void valuesThatDoNotParseAreRefused()
         {
             BarChartsMain bars = new BarChartsMain(make(TypeScenario.CHARTS).getBarChartsParam());

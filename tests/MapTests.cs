@@ -154,3 +154,65 @@ namespace MapInXL.Tests
         }
     }
 }
+
+namespace MapInXL.Tests
+{
+    using System.Windows.Forms;
+
+    public class NewMapTests : IDisposable
+    {
+        public void Dispose()
+        {
+            Helpers.licence(false);
+        }
+
+        /// <summary>
+        /// The ribbon's "New map" as a user goes through it: a built-in map, a scenario, the
+        /// roles of the selected cells, then the map on the sheet.
+        /// </summary>
+        [Fact]
+        public void newMapFromTheRibbonPlacesTheMapOnTheSheet()
+        {
+            MapinxlAddin addin = Helpers.licensedAddin();
+            Excel.Worksheet sheet = (Excel.Worksheet)ExcelEventManager.getInstance().app.ActiveSheet;
+            sheet.get_Range("A1:B4").Value2 = new object[,] { { "State", "Income" }, { "TX", 10 }, { "CA", 30 }, { "NY", 50 } };
+            sheet.get_Range("A1:B4").Select();
+            int shapes = sheet.Shapes.Count;
+
+            List<string> dialogs = Dialogs.dismiss(() => addin.mainRibbon.newMapButton.PerformClick(), form =>
+            {
+                form.BeginInvoke((Action)(() =>
+                {
+                    if (form is FormGeogr)
+                    {
+                        Dialogs.field<ListView>(form, "listViewGeogr").Items[2].Selected = true;
+                    }
+                    else if (form is FormScenario)
+                    {
+                        Dialogs.field<ListView>(form, "listViewScenarios").Items[0].Selected = true;
+                    }
+                    else
+                    {
+                        DataWizard wizard = (DataWizard)form;
+                        ColTypePage page = (ColTypePage)wizard.Pages[0];
+                        page.hasHeadersBox.Checked = true;
+                        List<ComboBox> roles = Dialogs.field<List<ComboBox>>(page, "roleBoxes");
+                        roles[0].SelectedItem = "GeoCodes";
+                        roles[1].SelectedItem = "FillNumData";
+                        Dialogs.click(wizard, "nextButton_Click");
+                        Dialogs.click(wizard, "nextButton_Click");
+                    }
+                    Dialogs.field<Button>(form, form is DataWizard ? "okButton" : "buttonOK").PerformClick();
+                }));
+                return true;
+            });
+
+            Assert.Equal(new[] { "Choose a Geographic level", "Choose a scenario", "Import data" }, dialogs.ToArray());
+            Map map = MapsManager.getInstance().activeMap;
+            Assert.IsType<QuantiFillMap>(map);
+            Assert.Equal(-75, map.bounds.right);
+            Assert.Equal(new double[] { 18, 26, 34, 42 }, map.getQuantiFillParam().autoThresholds.ToArray());
+            Assert.Equal(shapes + 1, sheet.Shapes.Count);
+        }
+    }
+}
