@@ -159,6 +159,46 @@ namespace MapInXL.Tests
         }
 
         [Fact]
+        public void theCaptionStepsCountAddsARow()
+        {
+            PieChartsParam param = make(TypeScenario.PIES).getPieChartsParam();
+            int steps = param.captionStepsValues.Count;
+            PieChartsMain pies = new PieChartsMain(param);
+
+            Dialogs.field<MapInXL.ui.PieCharts.Caption>(pies, "captionCtrl").captionStepCount = steps + 1;
+            pies.okBtn_Click(pies, EventArgs.Empty);
+
+            Assert.Equal(steps + 1, param.captionStepsValues.Count);
+        }
+
+        [Fact]
+        public void aChosenCustomSymbolKeepsItsFileName()
+        {
+            QualiSymbParam param = make(TypeScenario.SYMB_QUAL).getQualiSymbParam();
+            QualiSymbMain dialog = new QualiSymbMain(param);
+            com.aldaza.controls.QualitiesGrid grid = Dialogs.field<com.aldaza.controls.QualitiesGrid>(Dialogs.field<MapInXL.ui.QualiSymb.Symbols>(dialog, "symbolsCtrl"), "qualitiesGrid");
+            grid.qualitiesGridView.Rows[0].Cells[2].Value = "Custom Image";
+            string chosen = null;
+
+            Dialogs.dismiss(() => grid.GetType().GetMethod("qualitiesGridView_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { grid.qualitiesGridView, new DataGridViewCellEventArgs(3, 0) }), form =>
+            {
+                form.BeginInvoke((Action)(() =>
+                {
+                    ListViewItem item = Dialogs.field<ListView>(form, "listViewSymbols").Items[1];
+                    item.Selected = true;
+                    chosen = item.Text;
+                    Dialogs.field<Button>(form, "buttonOK").PerformClick();
+                }));
+                return true;
+            });
+            dialog.okBtn_Click(dialog, EventArgs.Empty);
+
+            Assert.Equal(Param.SymbolType.CUSTOM_IMAGE, param.symbols[0]);
+            Assert.Equal(chosen, param.symbolURIs[0]);
+        }
+
+        [Fact]
         public void applyRedrawsTheActiveMap()
         {
             Map map = make(TypeScenario.CHARTS);

@@ -126,6 +126,20 @@ namespace MapInXL.Tests
         }
 
         [Fact]
+        public void theRibbonShowsTheOpenedMapsCaption()
+        {
+            Map map = MapsManager.getInstance().createMap(TypeScenario.FILL_QUANT_SYMB_QUANT, imported(new Geogr(TypeGeogr.USA_BY_STATES), true), new GlobalParam());
+            map.getQuantiFillParam().showCaption = false;
+            string file = Path.Combine(Helpers.tempDir(), "caption.xlsx");
+
+            app.ActiveWorkbook.SaveAs(file);
+            app.Workbooks.Open(file);
+
+            Assert.False(MapsManager.getInstance().activeMap.getQuantiFillParam().showCaption);
+            Assert.False(Globals.MapinxlAddin.mainRibbon.quantiFillCaptionToggle.Checked);
+        }
+
+        [Fact]
         public void aFailingConfigurationIsToldAndLeavesNoMap()
         {
             Map active = MapsManager.getInstance().activeMap;

@@ -182,6 +182,7 @@ namespace MapInXL
                     {
                         map.ReadXml(reader(element));
                         map.invalidateMap(true);
+                        activate(map);
                     }
                 }
             }

@@ -275,9 +275,9 @@ namespace com.aldaza.controls
                     if (type == Quality.SymbolType.CUSTOM_IMAGE)
                     {
                         // A path chosen through FormSymbol is stored whole, while one loaded by
-                        // setQualities is stored as given. Only the part after the last backslash
+                        // setQualities is stored as given. Only the part after the last \ or /
                         // is kept, so "dir\a.png" becomes "a.png".
-                        string[] parts = symbolsLink[row].Split('\\');
+                        string[] parts = symbolsLink[row].Split('\\', '/');
                         if (parts.Length > 1)
                         {
                             quality = new Quality(caption, color, type, parts[parts.Length - 1]);

@@ -156,10 +156,8 @@ namespace MapInXL.ui.PieCharts
         private void captionStepCountBox_ValueChanged(object sender, EventArgs e)
         {
             // on ne change les valeurs que si l'utilisateur a impose un nbre d'elements different de ce que l'on connait
-            if (this.elementsCaptionGrid.Rows.Count != this._listeValues.Count)
+            if (this.elementsCaptionGrid.Rows.Count != (int)this.captionStepCountBox.Value)
             {
-                // Rows are rebuilt only when the grid's row count differs from the stored list.
-                // Otherwise the count box changes nothing.
                 this.elementsCaptionGrid.RowCount =  (int)this.captionStepCountBox.Value;
                 for (int i = 0; i < (int)this.captionStepCountBox.Value; i++)
                 {
