@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.IsolatedStorage;
 using System.Resources;
 using System.Windows.Forms;
 using com.aldaza.data;
@@ -62,8 +63,16 @@ namespace MapInXL.Tests
         [Fact]
         public void formsReturnTheSelectedGeographyAndScenario()
         {
+            // The add-in's own store, where it saves the list of the user's map files.
+            IsolatedStorageFile store = IsolatedStorageFile.GetStore(IsolatedStorageScope.User | IsolatedStorageScope.Assembly, null, null, typeof(FormGeogr).Assembly.Evidence, typeof(System.Security.Policy.Url));
+            using (StreamWriter saved = new StreamWriter(new IsolatedStorageFileStream("MapInXLUserFiles.set", FileMode.Create, store)))
+            {
+                saved.Write("/maps/a.vxf\n/maps/a.vxf\n");
+            }
             FormGeogr formGeogr = new FormGeogr();
             formGeogr.Show();
+            Assert.Single(Dialogs.field<ListView>(formGeogr, "listViewMyFiles").Items);
+            Dialogs.click(formGeogr, "clearButton_Click");
             Assert.Null(formGeogr.getSelectedType());
             ListView maps = Dialogs.field<ListView>(formGeogr, "listViewGeogr");
             Assert.Equal(13, maps.Items.Count);

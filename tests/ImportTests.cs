@@ -102,7 +102,9 @@ namespace MapInXL.Tests
         [Fact]
         public void cancelledWizardResetsTheSettings()
         {
-            DataImp imp = new DataImp(statesInfos());
+            DataImpInfos infos = statesInfos();
+            infos.portionNumData1Count = 1; infos.colPortionNumData1 = new[] { 1 }; infos.colPortionNumData1Str = new[] { "Pop" };
+            DataImp imp = new DataImp(infos);
             ErrorCodes code = ErrorCodes.NONE;
 
             Dialogs.dismiss(() => code = imp.getData(states, TypeScenario.FILL_QUANT, selection(stateCells)));
@@ -113,6 +115,7 @@ namespace MapInXL.Tests
             Assert.Null(imp.dataImpInfos.colFillNumData);
             Assert.Equal("", imp.dataImpInfos.mapTable);
             Assert.Null(imp.dataImpInfos.colAgregIdx);
+            Assert.Equal(ErrorCodes.SUCCESS, imp.computeData(selection(stateCells)));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using com.aldaza.cdax;
+using com.aldaza.controls;
 using com.aldaza.crypto;
 using com.aldaza.data;
 using com.aldaza.local;
@@ -44,6 +45,11 @@ namespace MapInXL.Tests
             Assert.Equal("", vxf.idnames["P1"]);
             vxf.vectList.recalcBounds();
             Assert.Equal(3.5, vxf.vectList.listBounds.topRight.x);
+
+            VxfEntityPolyline line = (VxfEntityPolyline)vxf.entities[1];
+            line.updateScreenBounds(new PointD(10, 10));
+            line.updateScreenBounds(new PointD(-5, -5));
+            Assert.Equal(new RectangleF(-5, -5, 15, 15), line.sbounds);
         }
 
         [Fact]
@@ -55,6 +61,12 @@ namespace MapInXL.Tests
 
             Assert.False(vxf.load(data));
             Assert.NotEqual("", vxf.lastError);
+
+            data = sample();
+            BitConverter.GetBytes(0).CopyTo(data, 16);
+            System.Threading.Tasks.Task<bool> load = System.Threading.Tasks.Task.Run(() => new Vxf().load(data));
+            Assert.True(load.Wait(5000));
+            Assert.False(load.Result);
         }
     }
 
@@ -183,7 +195,7 @@ namespace MapInXL.Tests
                 "<?xml version=\"1.0\" encoding=\"UTF-8\"?><MapInXL language=\"fr\"><LOCAL uid=\"uid_extra\">Extra</LOCAL><LOCAL uid=\"uid_okBtn\">Ignored</LOCAL></MapInXL>");
             Local.initLocal(dir);
 
-            Assert.Equal("uid_cancelBtn", Local.getLocal("uid_cancelBtn"));
+            Assert.Equal("Cancel", Local.getLocal("uid_cancelBtn"));
             Assert.True(Local.setLanguage("fr"));
             Assert.Equal("Annuler", Local.getLocal("uid_cancelBtn"));
             Assert.Equal("Extra", Local.getLocal("uid_extra"));
@@ -233,6 +245,9 @@ namespace MapInXL.Tests
             Assert.True(square.isClosed());
             Assert.Equal(4, square.bounds.topRight.x);
             Assert.Equal(2.5, square.computeCentroid().x);
+            square.recalcBounds();
+            Assert.Equal(4, square.bounds.topRight.x);
+            Assert.Equal(1, square.bounds.bottomLeft.y);
 
             VectPoly open = new VectPoly();
             open.appendPoint(new PointD(0, 0));
@@ -252,6 +267,27 @@ namespace MapInXL.Tests
             Assert.Same(merc, LatLong.projList["merc"]);
             Assert.NotNull(merc.image);
             Assert.False(LatLong.projList.ContainsKey(""));
+        }
+    }
+
+    public class QualitiesGridTests
+    {
+        [Fact]
+        public void symbolsGridShowsRowsForEmptyFoldersThinImagesAndMissingFiles()
+        {
+            QualitiesGrid grid = new QualitiesGrid();
+            grid.setSymbolVisible(true);
+            grid.setSymbolsFolder(Helpers.tempDir());
+            grid.setQualities(new List<Quality> { new Quality("A", Color.Red, Quality.SymbolType.CIRCLE) });
+            Assert.Equal("A", grid.getQualities()[0].name);
+
+            string dir = Helpers.tempDir() + Path.DirectorySeparatorChar;
+            new Bitmap(40, 1).Save(dir + "thin.png");
+            grid.setSymbolsFolder(dir);
+            Assert.Empty(Dialogs.dismiss(() => grid.setQualities(new List<Quality> {
+                new Quality("B", Color.Blue, Quality.SymbolType.CUSTOM_IMAGE, "thin.png"),
+                new Quality("C", Color.Green, Quality.SymbolType.CUSTOM_IMAGE, "gone.png") })));
+            Assert.Equal(new[] { "thin.png", "gone.png" }, new[] { grid.getQualities()[0].symbolURI, grid.getQualities()[1].symbolURI });
         }
     }
 }

@@ -66,6 +66,11 @@ namespace System.Data.SqlServerCe
         {
             return new SqlCeDataReader(_command.ExecuteReader());
         }
+
+        public void Dispose()
+        {
+            _command.Dispose();
+        }
     }
 
     public class SqlCeDataReader
@@ -85,6 +90,11 @@ namespace System.Data.SqlServerCe
         public string GetString(int ordinal)
         {
             return _reader.GetString(ordinal);
+        }
+
+        public void Close()
+        {
+            _reader.Close();
         }
     }
 }

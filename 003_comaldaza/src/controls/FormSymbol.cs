@@ -43,7 +43,9 @@ namespace com.aldaza.controls
                 }
                 try
                 {
-                    imageList.Images.Add(utils.Symbols.ResizeImage(Image.FromFile(file), imageList.ImageSize));
+                    Image image = Image.FromFile(file);
+                    imageList.Images.Add(utils.Symbols.ResizeImage(image, imageList.ImageSize));
+                    image.Dispose();
                 }
                 catch (Exception)
                 {

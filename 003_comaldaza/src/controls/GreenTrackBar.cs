@@ -96,7 +96,9 @@ namespace com.aldaza.controls
 
                 for (int segment = 0; segment < gradient.Count; segment++)
                 {
-                    g.DrawLine(new Pen(new SolidBrush(gradient[segment])), new Point(segment, barY - 4), new Point(segment, barY));
+                    Pen pen = new Pen(gradient[segment]);
+                    g.DrawLine(pen, new Point(segment, barY - 4), new Point(segment, barY));
+                    pen.Dispose();
                 }
                 int midPos;
                 cr = ClientRectangle;
@@ -107,7 +109,9 @@ namespace com.aldaza.controls
                     midPos = ClientRectangle.Width - 32;
                 }
                 // The caption shows value/100, so 75 appears as "0.75".
-                g.DrawString((value / 100).ToString(), new Font("Arial", 8), new SolidBrush(Color.Black), new PointF(midPos - 2, barY - 20));
+                Font font = new Font("Arial", 8);
+                g.DrawString((value / 100).ToString(), font, Brushes.Black, new PointF(midPos - 2, barY - 20));
+                font.Dispose();
 
                 // draw the midline
                 if (value == 100)
@@ -120,7 +124,7 @@ namespace com.aldaza.controls
                 {
                     midPos = (int)(this.ClientRectangle.Width * (value / 100));
                 }
-                g.DrawLine(new Pen(new SolidBrush(Color.Black)), new Point(midPos, barY - 6), new Point(midPos, barY + 3));
+                g.DrawLine(Pens.Black, new Point(midPos, barY - 6), new Point(midPos, barY + 3));
 
                 g.Dispose();
 

@@ -30,6 +30,7 @@ namespace com.aldaza.controls
             // Read outside the try, so imageList must be assigned before the control draws.
             Size imageSize = _imageList.ImageSize;
             Rectangle bounds = ea.Bounds;
+            SolidBrush brush = new SolidBrush(ea.ForeColor);
 
             try
             {
@@ -40,11 +41,11 @@ namespace com.aldaza.controls
                 {
                     _imageList.Draw(ea.Graphics, bounds.Left, bounds.Top, item.ImageIndex);
                     // Text starts past the image plus a 5-pixel gap.
-                    ea.Graphics.DrawString(item.text, ea.Font, new SolidBrush(ea.ForeColor), bounds.Left + imageSize.Width + 5, bounds.Top);
+                    ea.Graphics.DrawString(item.text, ea.Font, brush, bounds.Left + imageSize.Width + 5, bounds.Top);
                 }
                 else
                 {
-                    ea.Graphics.DrawString(item.text, ea.Font, new SolidBrush(ea.ForeColor), bounds.Left, bounds.Top);
+                    ea.Graphics.DrawString(item.text, ea.Font, brush, bounds.Left, bounds.Top);
                 }
             }
             catch (ArgumentOutOfRangeException)
@@ -52,10 +53,11 @@ namespace com.aldaza.controls
                 // Plain text fallback: the item's ToString, or the control's Text when there is no
                 // item index.
                 if (ea.Index != -1)
-                    ea.Graphics.DrawString(Items[ea.Index].ToString(), ea.Font, new SolidBrush(ea.ForeColor), bounds.Left, bounds.Top);
+                    ea.Graphics.DrawString(Items[ea.Index].ToString(), ea.Font, brush, bounds.Left, bounds.Top);
                 else
-                    ea.Graphics.DrawString(this.Text, ea.Font, new SolidBrush(ea.ForeColor), bounds.Left, bounds.Top);
+                    ea.Graphics.DrawString(this.Text, ea.Font, brush, bounds.Left, bounds.Top);
             }
+            brush.Dispose();
             base.OnDrawItem(ea);
         }
 

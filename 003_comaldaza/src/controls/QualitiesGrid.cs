@@ -62,7 +62,7 @@ namespace com.aldaza.controls
             presetComboList[18] = "Flash";
            
             // A single empty entry keeps the modulo in setQualities from dividing by zero before a
-            // folder is set, and makes preset rows show the ImageError resource.
+            // folder with files is set, and makes preset rows show the ImageError resource.
             presetSymbolsList.Add("");
         }
 
@@ -203,6 +203,10 @@ namespace com.aldaza.controls
             foreach (string filePath in filesPath)
             {
                 presetSymbolsList.Add(filePath);
+            }
+            if (presetSymbolsList.Count == 0)
+            {
+                presetSymbolsList.Add("");
             }
         }
 
@@ -370,10 +374,11 @@ namespace com.aldaza.controls
                         {
                             // The folder and the quality's file name are joined by plain
                             // concatenation, so the folder string must end with a path separator.
-                            img = Image.FromFile(symbolsURI + qualities[i].symbolURI);
+                            // The link is kept even when the image cannot be loaded.
                             symbolsLink.Add(qualities[i].symbolURI);
+                            img = Image.FromFile(symbolsURI + qualities[i].symbolURI);
                         }
-                        catch (Exception) { symbolsLink.Add(""); }
+                        catch (Exception) { }
                     }
                     else if(presetSymbolsList[i % presetSymbolsList.Count].Equals(""))
                     {
@@ -388,7 +393,9 @@ namespace com.aldaza.controls
                     if (img != null)
                     {
                         // 20x20 fits inside the 22-pixel image column.
+                        System.Drawing.Image original = img;
                         img = utils.Symbols.ResizeImage(img, new Size(20, 20));
+                        original.Dispose();
                         imgCell.Value = img;
                     }
                     else
@@ -439,7 +446,9 @@ namespace com.aldaza.controls
                     symbolsLink[e.RowIndex] = formSymb.selectedImage;
 
                     System.Drawing.Image img = System.Drawing.Image.FromFile(formSymb.selectedImage);
+                    System.Drawing.Image original = img;
                     img = utils.Symbols.ResizeImage(img, new Size(20, 20));
+                    original.Dispose();
                     qualitiesGridView.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = img;
                 }
                 formSymb.Dispose();

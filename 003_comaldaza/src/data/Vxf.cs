@@ -157,8 +157,8 @@ namespace com.aldaza.data
          /// <summary>
          /// Layout: a 12-byte header, then records each made of a 2-byte type, 2 skipped bytes and
          /// a 4-byte length counted from the record start, e.g. a record at 100 with length 28 puts
-         /// the next one at 128. Records are read until type -1; running out of data first throws,
-         /// so the method returns false.
+         /// the next one at 128. Records are read until type -1; running out of data first, or a
+         /// length of 0 or less on another type, throws, so the method returns false.
          /// </summary>
          public bool load(Stream  stream)
         {
@@ -202,6 +202,9 @@ namespace com.aldaza.data
                     wd = br.ReadInt16();
                     br.ReadInt16();
                     length = br.ReadInt32();
+                    // A record other than the end must move the reader forward, else it is read forever.
+                    if (length <= 0 && wd != -1)
+                        throw new Exception("Bad record length");
 
 
 

@@ -100,6 +100,7 @@ namespace com.aldaza.data
 			// constructor.
 			if (pt1.x < _sbounds.X)
 			{
+				_sbounds.Width += _sbounds.X - (float)pt1.x;
 				_sbounds.X = (float)pt1.x;
 			}
 			if (pt1.x > _sbounds.X + _sbounds.Width)
@@ -108,6 +109,7 @@ namespace com.aldaza.data
 			}
 			if (pt1.y < _sbounds.Y)
 			{
+				_sbounds.Height += _sbounds.Y - (float)pt1.y;
 				_sbounds.Y = (float)pt1.y;
 			}
 			if (pt1.y > _sbounds.Y + _sbounds.Height)

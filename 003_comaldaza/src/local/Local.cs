@@ -16,8 +16,7 @@ namespace com.aldaza.local
 	private static Language _curLang = null;
 	/// <summary>
 	/// Only this setter creates _locals. Until it has run once, insert stores nothing, getLocal
-	/// returns every uid unchanged and localizeLabels returns 0, even after initLocal has made
-	/// English the current language.
+	/// returns every uid unchanged and localizeLabels returns 0; initLocal runs it for English.
 	/// </summary>
 	public static Language curLang {
 		get {
@@ -63,9 +62,8 @@ namespace com.aldaza.local
 			// change it.
 			_langPath = langPath;
 			langList = new Hashtable();
-			// This assigns the field, not the curLang property, so no table is built and no file
-			// is read here. English is current in name only until setLanguage or curLang is used.
-			_curLang = new Language("English", "en", initLocalEN);
+			// Through the property, so the English table is built and its file read here.
+			curLang = new Language("English", "en", initLocalEN);
 			// setLanguage looks languages up only through langList, so "fr" and "cn" are
 			// selectable only if their instances appear there.
 			new Language("Français", "fr", initLocalFR);
@@ -735,9 +733,7 @@ namespace com.aldaza.local
 	/// Initialisation des données des langues en anglais.
 	/// </summary>
 	public static void initLocalEN() {
-		// Holds the same keys as initLocalFR. Although initLocal makes English the starting
-		// language, no entry exists until a language is set through curLang or setLanguage,
-		// because _locals is still null.
+		// Holds the same keys as initLocalFR.
 		insert("uid_messageBoxDefaultTitle", "Message");
 		insert("uid_okBtn", "OK");
 		insert("uid_cancelBtn", "Cancel");

@@ -20,7 +20,8 @@ namespace com.aldaza.utils
 
         /// <summary>
         /// Scales by the smaller of the two ratios, keeping the aspect ratio and fitting inside
-        /// size: 200x100 into 50x50 uses 0.25 and gives 50x25, truncated to whole pixels.
+        /// size: 200x100 into 50x50 uses 0.25 and gives 50x25, truncated to whole pixels but at
+        /// least one.
         /// </summary>
         public static Image ResizeImage(Image imgToResize, Size size)
         {
@@ -39,8 +40,8 @@ namespace com.aldaza.utils
             else
                 nPercent = nPercentW;
 
-            int A_destWidth = (int)(sourceWidth * nPercent);
-            int A_destHeight = (int)(sourceHeight * nPercent);
+            int A_destWidth = Math.Max(1, (int)(sourceWidth * nPercent));
+            int A_destHeight = Math.Max(1, (int)(sourceHeight * nPercent));
 
             try
             {

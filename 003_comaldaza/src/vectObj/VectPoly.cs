@@ -118,7 +118,7 @@ namespace com.aldaza.vectObj
                 }
                 else
                 {
-                    bounds.addBounds(p);
+                    bounds.addBounds(p + _points[0]);
                 }
             }
         }

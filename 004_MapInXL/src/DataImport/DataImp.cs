@@ -183,6 +183,8 @@ namespace DataImport
                 _dataImpInfos.qualDataCount = 0;
                 _dataImpInfos.fillQualDataCount = 0;
                 _dataImpInfos.symbQualDataCount = 0;
+                _dataImpInfos.portionNumData1Count = 0;
+                _dataImpInfos.portionNumData2Count = 0;
 
                 _dataImpInfos.colNumData = null;
                 _dataImpInfos.colNumDataStr = null;
@@ -566,6 +568,8 @@ namespace DataImport
                             Id2 = dbReader2.GetString(1);
                             if (!Id1Id2Hash.ContainsKey(Id1)) Id1Id2Hash.Add(Id1, Id2);
                         }
+                        dbReader2.Close();
+                        cIds1Map.Dispose();
                     }
                     catch (Exception e)
                     {

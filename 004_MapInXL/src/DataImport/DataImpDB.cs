@@ -25,8 +25,8 @@ namespace DataImport
                                                   "USA_south","USA_states","USA_west_states","USA_midwest_states","USA_northeast_states","USA_south_states",
                                                   "USA_ZIP3_d","USA_ZIP5_d"};
         public static string[] enum2localenMap = {"","Custom","World by continents","World by countries","USA by states","USA by states detailled east","West of USA by states","Midwest of USA by states",
-                                                     "Northeast of USA by states","South of USA by states","USA by counties","West of USA by states","Midwest of USA by counties",
-                                                     "Northeast of USA by states","South of USA by states","USA by ZIP3","USA by ZIP5"};
+                                                     "Northeast of USA by states","South of USA by states","USA by counties","West of USA by counties","Midwest of USA by counties",
+                                                     "Northeast of USA by counties","South of USA by counties","USA by ZIP3","USA by ZIP5"};
         private string conString;
         private SqlCeConnection _con;
 
@@ -58,6 +58,8 @@ namespace DataImport
                             // on duplicate names the first row read wins.
                             if (!_statesNames2ids.ContainsKey(name.ToUpper().Trim())) _statesNames2ids.Add(name.ToUpper().Trim(), id);
                         }
+                        dr.Close();
+                        cmd.Dispose();
                     }
                     catch (Exception ex) { throw ex; }
                     finally { DIDB.closeConnection(); }

@@ -538,6 +538,7 @@ namespace MapInXL.ui
             {
                 isoStore.DeleteFile("MapInXLUserFiles.set");
             }
+            isoStore.Close();
             // Both collections are cleared together so row indexes keep matching customMaps.
             listViewMyFiles.Items.Clear();
             customMaps.Clear();
@@ -562,7 +563,7 @@ namespace MapInXL.ui
                 StreamReader sr = new StreamReader(isoStream);
                 while ((temp = sr.ReadLine()) != null)
                 {
-                    if (!listViewMyFiles.Items.Contains(new ListViewItem(temp, 0)))
+                    if (!customMaps.Contains(temp))
                     {
 
                         try
@@ -585,6 +586,7 @@ namespace MapInXL.ui
                 // Closing the reader also closes the isolated storage stream under it.
                 sr.Close();
             }
+            isoStore.Close();
         }
 
         /// <summary>

@@ -162,6 +162,7 @@ namespace MapInXL.ui
             {
                 isoStore.DeleteFile("MapInXLUserFiles.set");
             }
+            isoStore.Close();
             // Both lists are cleared so their indices stay aligned.
             listViewMyFiles.Items.Clear();
             customMaps.Clear();
@@ -187,7 +188,7 @@ namespace MapInXL.ui
                 // Each line is one full path, restored in saved order.
                 while ((fileName = reader.ReadLine()) != null)
                 {
-                    if (!listViewMyFiles.Items.Contains(new ListViewItem(fileName, 0)))
+                    if (!customMaps.Contains(fileName))
                     {
                         try
                         {
@@ -206,6 +207,7 @@ namespace MapInXL.ui
                 }
                 reader.Close();
             }
+            isoStore.Close();
         }
     }
 }
