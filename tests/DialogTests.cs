@@ -203,6 +203,7 @@ namespace MapInXL.Tests
         {
             Map map = make(TypeScenario.CHARTS);
             Microsoft.Office.Interop.Excel.Shape before = map.control;
+            map.getBarChartsParam().captionPrecAfter = 3;
             BarChartsMain bars = new BarChartsMain(map.getBarChartsParam());
             Dialogs.field<BarChartsSize>(bars, "sizeCtrl").heightBox.Text = "44";
 
@@ -212,6 +213,7 @@ namespace MapInXL.Tests
             Assert.True(map.mapAX.getValue("Charts", "bar_height", out height));
             Assert.Equal("44", height);
             Assert.Equal(44, map.getBarChartsParam().height);
+            Assert.Equal(3, map.getBarChartsParam().captionPrecAfter);
             Assert.NotSame(before, map.control);
         }
 
