@@ -18,7 +18,7 @@ namespace cdaxLib
         public _IcdxEvents_MouseMoveEventHandler m_MouseMoveDelegate;
         
         /// <summary>
-        /// Starts at 0 in the constructor. No other shown code assigns it.
+        /// The cookie the connection point gave when this sink was advised; Unadvise takes it back.
         /// </summary>
         public int m_dwCookie;
         
@@ -26,23 +26,23 @@ namespace cdaxLib
         /// The two ints are passed through unchanged, and nothing here checks their range or
         /// meaning.
         /// </summary>
-        public void Click(int a, int b)
+        public void Click(int px, int py)
         {
             // Without this check, an event with no subscriber would throw NullReferenceException
             // inside a call that came from COM.
             if ((this.m_ClickDelegate != null))
             {
-                this.m_ClickDelegate(a, b);
+                this.m_ClickDelegate(px, py);
             }
         }
         
-        public void MouseMove(int a, int b)
+        public void MouseMove(int px, int py)
         {
             // This is the same guard as in Click. MouseMove can arrive often, so a missing handler
             // must stay a no-op rather than an exception.
             if ((this.m_MouseMoveDelegate != null))
             {
-                this.m_MouseMoveDelegate(a, b);
+                this.m_MouseMoveDelegate(px, py);
             }
         }
         

@@ -17,7 +17,7 @@ namespace cdaxLib
             System.Guid IID__IcdxEvents = new System.Guid(unchecked((int)0x86E45563), unchecked((short)0xDE9F), unchecked((short)0x4B80), 135, 4, 228, 240, 77, 55, 106, 179);
             // Find the right connection point.
             m_ConnectionPointContainer.FindConnectionPoint(ref IID__IcdxEvents, out pConnPoint);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pConnPoint;
+            m_ConnectionPoint = pConnPoint;
             // The list is created together with the connection point, so both are null or both are
             // set.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
