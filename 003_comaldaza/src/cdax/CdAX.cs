@@ -637,8 +637,8 @@ namespace com.aldaza.cdax
 				// double.Parse follows the thread culture, so en-GB is set for the reads. finally
 				// restores the caller's culture even when parsing throws.
 				CultureInfo currentThreadCulture = Thread.CurrentThread.CurrentCulture;
-				CultureInfo USCulture = CultureInfo.GetCultureInfo("en-GB");
-				Thread.CurrentThread.CurrentCulture = USCulture;
+				CultureInfo englishCulture = CultureInfo.GetCultureInfo("en-GB");
+				Thread.CurrentThread.CurrentCulture = englishCulture;
 				try {
 					// The first child of map_bounds holds left as its first value and bottom as
 					// y_val. After cd_up, the sibling top_right holds right and top. A value that

@@ -258,14 +258,6 @@ namespace com.aldaza.data
                                 // Example: left 10 and right 110 give a Width of 100.
                                 _wwidth = _right - _left;
                                 _wheight = _top - _bottom;
-                                if (_wwidth != 0 || _wheight != 0)
-                                {                                    
-                                    double k=0;
-                                    if (_wwidth > _wheight)
-                                        k =_baseSize/_wwidth;
-                                    else
-                                        k = _baseSize/_wheight;
-                                }
                             }
 
 

@@ -40,15 +40,15 @@ namespace com.aldaza.utils
             else
                 nPercent = nPercentW;
 
-            int A_destWidth = Math.Max(1, (int)(sourceWidth * nPercent));
-            int A_destHeight = Math.Max(1, (int)(sourceHeight * nPercent));
+            int destWidth = Math.Max(1, (int)(sourceWidth * nPercent));
+            int destHeight = Math.Max(1, (int)(sourceHeight * nPercent));
 
             try
             {
-                Bitmap b = new Bitmap(A_destWidth, A_destHeight);
-                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage((System.Drawing.Image)b);
+                Bitmap b = new Bitmap(destWidth, destHeight);
+                System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b);
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.DrawImage(imgToResize, 0, 0, A_destWidth, A_destHeight);
+                g.DrawImage(imgToResize, 0, 0, destWidth, destHeight);
                 g.Dispose();
                 return b;
 
