@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MapInXL.vo;
 using com.aldaza.controls;
-using PieColors = MapInXL.ui.BarCharts.BarColors;
+using MapInXL.ui.BarCharts;
 
 namespace MapInXL.ui.PieCharts {
     class PieChartsMain : ParamCanvas {
 
         public PieChartsSize sizeCtrl;
-        public PieColors colorsCtrl;
+        public BarColors colorsCtrl;
         Caption captionCtrl;
         PieChartsParam _param;
         public PieChartsParam param {
@@ -40,7 +40,7 @@ namespace MapInXL.ui.PieCharts {
             setTitle("Pie Charts");
             sizeCtrl = new PieChartsSize();
             addPanel("Size and Angle", sizeCtrl);
-            colorsCtrl = new PieColors();
+            colorsCtrl = new BarColors();
             addPanel("Colors", colorsCtrl);
             // The caption panel gets this dialog so it can switch statuses itself.
             captionCtrl = new Caption(this);

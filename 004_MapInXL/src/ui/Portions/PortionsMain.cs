@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using MapInXL.vo;
 using Caption = MapInXL.ui.PieCharts.Caption;
-using SectorsSize = MapInXL.ui.QuantiSymb.QuantiSymbSize;
+using MapInXL.ui.QuantiSymb;
 
 #endregion
 
@@ -20,7 +20,7 @@ namespace MapInXL.ui.Portions
     {
         private PortionsParam _param;
         private SectorsColors colorsCtrl;
-        private SectorsSize sizeCtrl;
+        private QuantiSymbSize sizeCtrl;
         private Caption captionCtrl;
 
         public enum ParameterSelector { COLORS, SIZE};
@@ -56,7 +56,7 @@ namespace MapInXL.ui.Portions
         {
             setTitle("Portions");
            
-            sizeCtrl = new SectorsSize();
+            sizeCtrl = new QuantiSymbSize();
             this.addPanel("Size", sizeCtrl);
             colorsCtrl = new SectorsColors();
             this.addPanel("Colors", colorsCtrl);

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using com.aldaza.controls;
 
 using MapInXL.vo;
-using office = Microsoft.Office.Core;
-using XL = Microsoft.Office.Interop.Excel;
 
 namespace MapInXL.ui.QualiFill
 {
