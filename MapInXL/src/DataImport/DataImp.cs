@@ -440,15 +440,15 @@ namespace DataImport
                                     // In count mode the value is the int 1, not a double; every
                                     // later cast on this table must use int for mode 0, both here
                                     // and in the zone roll-up.
-                                    if (_dataImpInfos.colAgregIdx[colNumData[j]] == 0)
+                                    if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Count)
                                     {
                                         id2val.Add(curId, 1);
                                     }
-                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 2)
+                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Mean)
                                     {
                                         id2val.Add(curId, curVal);
                                     }
-                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 1)
+                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Sum)
                                     {
                                         id2val.Add(curId, curVal);
                                     }
@@ -466,7 +466,7 @@ namespace DataImport
                                 // counting works on text columns. In other modes an id whose first
                                 // cell does not parse gets no entry, and a later numeric row for
                                 // the same id starts it afresh.
-                                if ((_dataImpInfos.needAgregIds || _dataImpInfos.needAgregGeo) && (_dataImpInfos.colAgregIdx[colNumData[j]] == 0))
+                                if ((_dataImpInfos.needAgregIds || _dataImpInfos.needAgregGeo) && (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Count))
                                 {
                                     id2val.Add(curId, 1);
                                     id2count.Add(curId, 1);
@@ -493,20 +493,20 @@ namespace DataImport
                                 id2count[curId] = wCount;
                                 if (_dataImpInfos.needAgregIds || _dataImpInfos.needAgregGeo)
                                 {
-                                    if (_dataImpInfos.colAgregIdx[colNumData[j]] == 0)
+                                    if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Count)
                                     {
                                         wCount = (int)id2val[curId];
                                         wCount++;
                                         id2val[curId] = wCount;
                                     }
-                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 2)
+                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Mean)
                                     {
                                         tVal = (double)id2val[curId];
                                         curVal += tVal;
                                         id2val[curId] = curVal;
 
                                     }
-                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 1)
+                                    else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Sum)
                                     {
                                         tVal = (double)id2val[curId];
                                         curVal += tVal;
@@ -522,7 +522,7 @@ namespace DataImport
                             }
                             else
                             {
-                                if ((_dataImpInfos.needAgregIds || _dataImpInfos.needAgregGeo) && (_dataImpInfos.colAgregIdx[colNumData[j]] == 0))
+                                if ((_dataImpInfos.needAgregIds || _dataImpInfos.needAgregGeo) && (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Count))
                                 {
                                     wCount = (int)id2val[curId];
                                     wCount++;
@@ -594,15 +594,15 @@ namespace DataImport
                                 // Example: three areas with sums 10, 20 and 30 in one zone give
                                 // sum 60 and count 3, so mode 2 yields 20.
                                 idG2count.Add(idG, 1);
-                                if (_dataImpInfos.colAgregIdx[colNumData[j]] == 0)
+                                if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Count)
                                 {
                                     idG2val.Add(idG, (int)idVal.Value);
                                 }
-                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 2)
+                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Mean)
                                 {
                                     idG2val.Add(idG, (double)idVal.Value);
                                 }
-                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 1)
+                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Sum)
                                 {
                                     idG2val.Add(idG, (double)idVal.Value);
                                 }
@@ -614,7 +614,7 @@ namespace DataImport
                                 wCount++;
                                 idG2count[idG] = wCount;
 
-                                if (_dataImpInfos.colAgregIdx[colNumData[j]] == 0)
+                                if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Count)
                                 {
                                     // Count mode stays int through the roll-up; curVal is a double
                                     // only as a temporary and is cast back so later int casts
@@ -623,13 +623,13 @@ namespace DataImport
                                     curVal += (int)idVal.Value;
                                     idG2val[idG] = (int)curVal;
                                 }
-                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 2)
+                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Mean)
                                 {
                                     curVal=(double)idG2val[idG];
                                     curVal += (double)idVal.Value;
                                     idG2val[idG]=curVal;
                                 }
-                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == 1)
+                                else if (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Sum)
                                 {
                                     curVal=(double)idG2val[idG];
                                     curVal += (double)idVal.Value;
@@ -648,7 +648,7 @@ namespace DataImport
                 // The division needs colAgregIdx, which is null when no aggregation was chosen;
                 // the null check prevents an exception in that case. Keys are copied first because
                 // a Hashtable cannot be written while it is being enumerated.
-                if ((_dataImpInfos.colAgregIdx != null) && (_dataImpInfos.colAgregIdx[colNumData[j]] == 2))
+                if ((_dataImpInfos.colAgregIdx != null) && (_dataImpInfos.colAgregIdx[colNumData[j]] == (int)AgregTypes.Mean))
                 {
                     ids = new List<string>();
                     foreach (System.Collections.DictionaryEntry idVal in id2val) ids.Add(idVal.Key.ToString());
