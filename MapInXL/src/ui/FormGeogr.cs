@@ -346,7 +346,7 @@ namespace MapInXL.ui
                     {
 
                         OpenFileDialog fd = new OpenFileDialog();
-                        string s2 = null;
+                        string vxfDecoPath = null;
 
                         // The prompt appears once per selected custom map. MultiSelect is off, so
                         // there is at most one.
@@ -358,17 +358,17 @@ namespace MapInXL.ui
                             fd.Multiselect = false;
                             fd.RestoreDirectory = true;
                             fd.Filter = "Cartes (*.vxf)|*.vxf|All files (*.*)|*.*";
-                            // s2 stays null if the user answers No or cancels this dialog, so the
+                            // vxfDecoPath stays null if the user answers No or cancels this dialog, so the
                             // Geogr gets no decorative map.
                             if (fd.ShowDialog(this) == DialogResult.OK)
                             {
-                                s2 = fd.FileName;
+                                vxfDecoPath = fd.FileName;
                             }
                         }
                         // Each custom-map row and customMaps entry are added together and cleared
                         // together, so the row index picked here is also the customMaps index of
                         // that file's full path.
-                        geogr = new Geogr(customMaps[i], s2);
+                        geogr = new Geogr(customMaps[i], vxfDecoPath);
                         
 
                     }

@@ -60,7 +60,7 @@ namespace MapInXL.ui
                     {
                         // MultiSelect is off, so at most one index is seen. The index reads
                         // customMaps through the parallel-list rule.
-                        geogr = new Geogr(customMaps[i], (string)null);
+                        geogr = new Geogr(customMaps[i], null);
                     }
                 }
             }
