@@ -358,8 +358,8 @@ namespace MapInXL.ui
                             fd.Multiselect = false;
                             fd.RestoreDirectory = true;
                             fd.Filter = "Cartes (*.vxf)|*.vxf|All files (*.*)|*.*";
-                            // vxfDecoPath stays null if the user answers No or cancels this dialog, so the
-                            // Geogr gets no decorative map.
+                            // vxfDecoPath stays null if the user answers No or cancels this dialog,
+                            // so the Geogr gets no decorative map.
                             if (fd.ShowDialog(this) == DialogResult.OK)
                             {
                                 vxfDecoPath = fd.FileName;
